@@ -1540,7 +1540,7 @@ public class dogDot : MonoBehaviour
 			//KNOCKOUT TIMER
 			if(!inSafeZone){
 				_knockoutTimer.enabled = true;
-				_knockoutTimer.MakeCircle (64,
+				dogLineEffects.MakeCircle (_knockoutTimer, 64,
 					(knockoutClock / knockoutClockMax) * 360f,
 					6f * transform.localScale.x,
 					0.7f);

@@ -133,7 +133,7 @@ public class dogDotEye : MonoBehaviour {
 			_rend.material.color = _defaultColor * new Color (darkValue, darkValue, darkValue, 1f);
 		}		
 		//but if its not knockedout, and the two colors arent basically the same, then we slowly fade to the main color
-		else if (((_defaultColor - _rend.material.color).sqrMagnitude) > 0.0001f) {
+		else if ((((Vector4)(_defaultColor - _rend.material.color)).sqrMagnitude) > 0.0001f) {
 			_rend.material.color = Color.Lerp (_rend.material.color, _defaultColor, 4f * Time.deltaTime); 
 		}
 

@@ -19,7 +19,7 @@ public class dogSafetyDeactivateEffect : MonoBehaviour {
 		_theGame = GameObject.Find("TheGame").GetComponent<dogGameScript>();
 		_lineRend = GetComponent<LineRenderer>();
 		// Unscaled ring; the growth comes from localScale going from 0.1 to 2.
-		_lineRend.MakeCircle(32, 360f, 5f, 1f);
+		dogLineEffects.MakeCircle(_lineRend, 32, 360f, 5f, 1f);
 		transform.localScale = Vector3.one * 0.1f;
 		transform.Translate(Vector3.forward);
 
