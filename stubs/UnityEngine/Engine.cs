@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -12,6 +13,8 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 		internal static readonly List<string> errors = new List<string>();
 		internal static bool loading;
+		// the project's Script Execution Order settings; scripts not listed run at 0
+		internal static readonly Dictionary<Type, int> executionOrder = new Dictionary<Type, int>();
 		static readonly List<KeyValuePair<Object, float>> _doomed = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<string, MethodInfo> _methods = new Dictionary<string, MethodInfo>();
 		const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -21,6 +24,7 @@ namespace UnityEngine
 		internal static void Added(Component c, bool wake)
 		{
 			if (!(c is MonoBehaviour mb)) return;
+			if (loading && wake) SerializedDefaults(mb);
 			scripts.Add(mb);
 			if (wake && !loading && Live(c)) Wake(mb);
 		}
@@ -80,24 +84,29 @@ namespace UnityEngine
 			else Send(mb, "OnDisable");
 		}
 
+		static MonoBehaviour[] Ordered()
+		{
+			return scripts.OrderBy(s => executionOrder.TryGetValue(s.GetType(), out int o) ? o : 0).ToArray();
+		}
+
 		// Awake and OnEnable for everything a scene builder made while loading
 		internal static void EndLoading()
 		{
 			loading = false;
-			foreach (var mb in scripts.ToArray())
+			foreach (var mb in Ordered())
 				if (Live(mb) && !mb.awoken) Wake(mb);
 		}
 
 		internal static void StartPending()
 		{
-			foreach (var mb in scripts.ToArray())
+			foreach (var mb in Ordered())
 				if (!mb.started && mb.awoken && mb.enabled && Live(mb)) { mb.started = true; Send(mb, "Start"); }
 		}
 
 		internal static void Call(string message)
 		{
 			StartPending();
-			foreach (var mb in scripts.ToArray())
+			foreach (var mb in Ordered())
 				if (mb.started && mb.enabled && Live(mb)) Send(mb, message);
 		}
 
@@ -118,10 +127,10 @@ namespace UnityEngine
 			}
 		}
 
-		// the whole scene goes, as when another scene is loaded
+		// everything goes, as when the player loads another scene and its prefabs
 		internal static void Clear()
 		{
-			foreach (var go in objects.ToArray()) if (go.transform.parent == null && !go.isAsset) Kill(go);
+			foreach (var go in objects.ToArray()) if (go.transform.parent == null) Kill(go);
 			_doomed.Clear();
 		}
 
@@ -130,7 +139,7 @@ namespace UnityEngine
 			foreach (Transform c in go.transform.children.ToArray()) Kill(c.gameObject);
 			foreach (var c in go.components.ToArray()) KillComponent(c);
 			go.destroyed = true;
-			objects.Remove(go);
+			objects.RemoveAll(o => ReferenceEquals(o, go));
 		}
 
 		static void KillComponent(Component c)
@@ -139,10 +148,10 @@ namespace UnityEngine
 			{
 				if (mb.enabled && Live(mb)) Send(mb, "OnDisable");
 				if (mb.awoken) Send(mb, "OnDestroy");
-				scripts.Remove(mb);
+				scripts.RemoveAll(s => ReferenceEquals(s, mb));
 			}
 			c.destroyed = true;
-			if (!(c is Transform)) c.gameObject.components.Remove(c);
+			if (!(c is Transform)) c.gameObject.components.RemoveAll(o => ReferenceEquals(o, c));
 		}
 
 		// prefabs: kept out of the scene, never sent messages
@@ -204,6 +213,22 @@ namespace UnityEngine
 					f.SetValue(to, CloneValue(f.GetValue(from), map, engineType));
 				}
 			}
+		}
+
+		// a scene or prefab object holds what Unity serialized: empty strings, arrays and lists, and its [Serializable] classes
+		static void SerializedDefaults(object o)
+		{
+			for (Type t = o.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+				{
+					Type ft = f.FieldType;
+					if (f.IsInitOnly || f.GetValue(o) != null || !Serialized(ft)) continue;
+					object v = ft == typeof(string) ? "" : ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0)
+						: ft == typeof(AnimationCurve) ? new AnimationCurve()
+						: ft.IsClass && !typeof(Object).IsAssignableFrom(ft) ? Activator.CreateInstance(ft, true) : null;
+					if (v != null && !(v is Array) && !(v is IList) && !(v is AnimationCurve) && !(v is string)) SerializedDefaults(v);
+					if (v != null) f.SetValue(o, v);
+				}
 		}
 
 		static bool Serialized(Type t)

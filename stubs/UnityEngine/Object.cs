@@ -84,7 +84,7 @@ namespace UnityEngine
 		public static GameObject Find(string name)
 		{
 			foreach (var go in Engine.objects)
-				if (!go.destroyed && go.name == name && go.activeInHierarchy)
+				if (!go.destroyed && !go.isAsset && go.name == name && go.activeInHierarchy)
 					return go;
 			return null;
 		}

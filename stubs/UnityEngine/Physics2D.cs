@@ -192,7 +192,7 @@ namespace UnityEngine
 			if (rb != null && rb.gameObject != self.gameObject) targets.Add(rb.gameObject);
 			foreach (var go in targets)
 				foreach (var c in go.components.ToArray())
-					if (c is MonoBehaviour mb && mb.enabled && Engine.Live(mb)) Engine.Send(mb, message, arg);
+					if (c is MonoBehaviour mb && Engine.Live(mb)) Engine.Send(mb, message, arg);
 		}
 
 		static float Dot(Vector2 a, Vector2 b) { return a.x * b.x + a.y * b.y; }

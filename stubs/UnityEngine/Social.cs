@@ -70,6 +70,8 @@ namespace UnityEngine.SocialPlatforms
 
 		internal static void Report(string line) { reports.Add(line); }
 
+		internal static void Reset() { user = new User(); scores.Clear(); achievements.Clear(); reports.Clear(); }
+
 		internal static void Progress(string id, double progress)
 		{
 			if (!achievements.TryGetValue(id, out Achievement a)) achievements[id] = a = new Achievement { id = id };

@@ -1,0 +1,26 @@
+using System.IO;
+using Player;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the player on a fresh prefs file, optionally holding saved progress, as a player would find it.
+static class Play
+{
+	public static Host Start(string scene = "MainLev", bool android = false, bool cheats = false, params string[] prefs)
+	{
+		string file = Path.GetTempFileName();
+		File.WriteAllLines(file, prefs);
+		var host = new Host(new Options { prefsFile = file, scene = scene, android = android, cheats = cheats });
+		host.Start();
+		return host;
+	}
+
+	public static string Int(string key, int value) { return "int\t" + key + "\t" + value; }
+	public static string Float(string key, float value) { return "float\t" + key + "\t" + value.ToString(System.Globalization.CultureInfo.InvariantCulture); }
+
+	public static void NoErrors(Host host)
+	{
+		Assert.DoesNotContain("error:", host.Show());
+	}
+}
