@@ -56,6 +56,7 @@ namespace Player
 		{
 			PlayerPrefs.Load(options.prefsFile);
 			Load(options.scene);
+			Frame();
 		}
 
 		void Load(string name)
@@ -295,7 +296,14 @@ namespace Player
 		static void Since(StringBuilder sb, string title, List<string> list, ref int seen)
 		{
 			if (seen > list.Count) seen = 0;
-			if (seen < list.Count) sb.Append(title + ": " + string.Join("; ", list.Skip(seen)) + "\n");
+			var runs = new List<string>();
+			for (int i = seen; i < list.Count; i++)
+			{
+				int n = 1;
+				while (i + 1 < list.Count && list[i + 1] == list[i]) { i++; n++; }
+				runs.Add(n > 1 ? list[i] + " x" + n : list[i]);
+			}
+			if (runs.Count > 0) sb.Append(title + ": " + string.Join("; ", runs) + "\n");
 			seen = list.Count;
 		}
 

@@ -512,10 +512,10 @@ namespace Player
 			foreach (var (name, english, key, y) in new[] { ("ResetControls1 Text", "would you like to reset", dogText.WouldYouLikeToReset, -250f),
 				("ResetControls2 Text", "your controls?", dogText.ResetControls, -300f) })
 			{
-				var prompt = Say(name, page, english, key, 0f, y, false);
+				var prompt = Say(name, page, english, key, 0f, y);
 				prompt.disableOnOff = true;
-				prompt.on = true;
 				prompt.enabled = false;
+				prompt.GetComponent<Text>().enabled = false;
 			}
 			Press("Yes Button", page, "yes", dogText.Yes, -150f, -400f, () => _ui.ResetControlsYesNo(true)).waitForPrompt = true;
 			Press("No Button", page, "no", dogText.No, 150f, -400f, () => _ui.ResetControlsYesNo(false)).waitForPrompt = true;
