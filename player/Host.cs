@@ -90,6 +90,7 @@ namespace Player
 			Engine.Call("Update");
 			Engine.Call("LateUpdate");
 			Engine.EndOfFrame();
+			PlayerPrefs.Flush();
 			Input.keysDown.Clear();
 			Array.Clear(Input.mouseDown, 0, 3);
 			if (SceneManager.pending != null)

@@ -16,7 +16,8 @@ namespace UnityEngine
 		// the project's Script Execution Order settings; scripts not listed run at 0
 		internal static readonly Dictionary<Type, int> executionOrder = new Dictionary<Type, int>();
 		static readonly List<KeyValuePair<Object, float>> _doomed = new List<KeyValuePair<Object, float>>();
-		static readonly Dictionary<string, MethodInfo> _methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string), MethodInfo> _methods = new Dictionary<(Type, string), MethodInfo>();
+		static MonoBehaviour[] _ordered;
 		const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
 		internal static void Register(GameObject go) { objects.Add(go); }
@@ -26,6 +27,7 @@ namespace UnityEngine
 			if (!(c is MonoBehaviour mb)) return;
 			if (loading && wake) SerializedDefaults(mb);
 			scripts.Add(mb);
+			_ordered = null;
 			if (wake && !loading && Live(c)) Wake(mb);
 		}
 
@@ -34,7 +36,7 @@ namespace UnityEngine
 		internal static void Send(MonoBehaviour mb, string message, object arg = null)
 		{
 			Type type = mb.GetType();
-			string key = type.FullName + ":" + message;
+			var key = (type, message);
 			if (!_methods.TryGetValue(key, out MethodInfo m))
 			{
 				for (Type t = type; m == null && t != typeof(MonoBehaviour); t = t.BaseType)
@@ -86,7 +88,7 @@ namespace UnityEngine
 
 		static MonoBehaviour[] Ordered()
 		{
-			return scripts.OrderBy(s => executionOrder.TryGetValue(s.GetType(), out int o) ? o : 0).ToArray();
+			return _ordered ?? (_ordered = scripts.OrderBy(s => executionOrder.TryGetValue(s.GetType(), out int o) ? o : 0).ToArray());
 		}
 
 		// Awake and OnEnable for everything a scene builder made while loading
@@ -149,6 +151,7 @@ namespace UnityEngine
 				if (mb.enabled && Live(mb)) Send(mb, "OnDisable");
 				if (mb.awoken) Send(mb, "OnDestroy");
 				scripts.RemoveAll(s => ReferenceEquals(s, mb));
+				_ordered = null;
 			}
 			c.destroyed = true;
 			if (!(c is Transform)) c.gameObject.components.RemoveAll(o => ReferenceEquals(o, c));

@@ -90,6 +90,7 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, object> _prefs = new Dictionary<string, object>();
 		static string _file;
+		static bool _dirty;
 
 		internal static IEnumerable<KeyValuePair<string, object>> All { get { return _prefs.OrderBy(p => p.Key, StringComparer.Ordinal); } }
 
@@ -108,16 +109,18 @@ namespace UnityEngine
 			}
 		}
 
-		static void Save()
+		// written once a frame, when something changed
+		internal static void Flush()
 		{
-			if (_file == null) return;
+			if (_file == null || !_dirty) return;
+			_dirty = false;
 			File.WriteAllLines(_file, All.Select(p => (p.Value is int ? "int" : p.Value is float ? "float" : "string") + "\t" + p.Key + "\t"
 				+ Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
 		}
 
 		public static int GetInt(string key, int defaultValue = 0) { return _prefs.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
 		public static float GetFloat(string key, float defaultValue = 0f) { return _prefs.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-		public static void SetInt(string key, int value) { _prefs[key] = value; Save(); }
-		public static void SetFloat(string key, float value) { _prefs[key] = value; Save(); }
+		public static void SetInt(string key, int value) { _prefs[key] = value; _dirty = true; }
+		public static void SetFloat(string key, float value) { _prefs[key] = value; _dirty = true; }
 	}
 }

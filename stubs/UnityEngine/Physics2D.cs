@@ -127,12 +127,13 @@ namespace UnityEngine
 			}
 
 			var cols = Colliders();
+			var bodies = cols.ConvertAll(c => c.body);
 			var now = new Dictionary<(Collider2D, Collider2D), Contact>();
 			for (int i = 0; i < cols.Count; i++)
 				for (int j = i + 1; j < cols.Count; j++)
 				{
 					Collider2D a = cols[i], b = cols[j];
-					Rigidbody2D ra = a.body, rb = b.body;
+					Rigidbody2D ra = bodies[i], rb = bodies[j];
 					if (ra == rb) continue;
 					bool trigger = a.isTrigger || b.isTrigger;
 					if (!trigger && (ra == null || ra.bodyType != RigidbodyType2D.Dynamic) && (rb == null || rb.bodyType != RigidbodyType2D.Dynamic)) continue;
