@@ -690,6 +690,7 @@ namespace Player
 			Say("Title Text1", t5, "success", dogText.Success, 0f, 200f, true, true);
 			Say("Title Text2", t5, "", null, 0f, 100f);
 			Say("Title Text3", t5, "", null, 0f, 0f);
+			Press("Tutorial Begin Button", t5, "begin", dogText.Begin, 0f, -300f, () => _levels.StartNextTutorial());
 		}
 	}
 }
