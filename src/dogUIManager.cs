@@ -811,25 +811,25 @@ public class dogUIManager : MonoBehaviour {
 
         // Player prefs
         if (PlayerPrefs.GetFloat("Alpha" + _bundleScorePrefsString) < alphaTotalScore) {
-            PlayerPrefs.SetFloat("Alpha " + _bundleScorePrefsString, alphaTotalScore);
+            PlayerPrefs.SetFloat("Alpha" + _bundleScorePrefsString, alphaTotalScore);
         }
         if (PlayerPrefs.GetFloat("Beta" + _bundleScorePrefsString) < betaTotalScore) {
-            PlayerPrefs.SetFloat("Beta " + _bundleScorePrefsString, betaTotalScore);
+            PlayerPrefs.SetFloat("Beta" + _bundleScorePrefsString, betaTotalScore);
         }
         if (PlayerPrefs.GetFloat("Gamma" + _bundleScorePrefsString) < gammaTotalScore) {
-            PlayerPrefs.SetFloat("Gamma " + _bundleScorePrefsString, gammaTotalScore);
+            PlayerPrefs.SetFloat("Gamma" + _bundleScorePrefsString, gammaTotalScore);
         }
         if (PlayerPrefs.GetFloat("Delta" + _bundleScorePrefsString) < deltaTotalScore) {
-            PlayerPrefs.SetFloat("Delta " + _bundleScorePrefsString, deltaTotalScore);
+            PlayerPrefs.SetFloat("Delta" + _bundleScorePrefsString, deltaTotalScore);
         }
         if (PlayerPrefs.GetFloat("Epsilon" + _bundleScorePrefsString) < epsilonTotalScore) {
-            PlayerPrefs.SetFloat("Epsilon " + _bundleScorePrefsString, epsilonTotalScore);
+            PlayerPrefs.SetFloat("Epsilon" + _bundleScorePrefsString, epsilonTotalScore);
         }
         if (PlayerPrefs.GetFloat("Zeta" + _bundleScorePrefsString) < zetaTotalScore) {
-            PlayerPrefs.SetFloat("Zeta " + _bundleScorePrefsString, zetaTotalScore);
+            PlayerPrefs.SetFloat("Zeta" + _bundleScorePrefsString, zetaTotalScore);
         }
         if (PlayerPrefs.GetFloat("Eta" + _bundleScorePrefsString) < etaTotalScore) {
-            PlayerPrefs.SetFloat("Eta " + _bundleScorePrefsString, etaTotalScore);
+            PlayerPrefs.SetFloat("Eta" + _bundleScorePrefsString, etaTotalScore);
         }
 
         #endregion
@@ -1011,6 +1011,9 @@ public class dogUIManager : MonoBehaviour {
     }
     public void ReportCheevoIOS(string cheevoID, float progress) {
         Debug.Log("Reporting " + cheevoID);
+        Social.ReportProgress(cheevoID, progress, (bool success) => {
+            Debug.Log(success ? "Reported" + cheevoID + " successfully" : "Failed to report " + cheevoID);
+        });
     }
     public void TestCheevos() {
         float x = 0f;
@@ -1168,12 +1171,32 @@ public class dogUIManager : MonoBehaviour {
 
     #region Login/Leaderboard/Cheevo Stuff
     public void LoginToGameCenter(bool bypass) {
+        if (!bypass && !WaitForUpright(3))
+            return;
+        PlayerPrefs.SetInt("Login to GC", 1);
+        Social.localUser.Authenticate((bool success) => {
+        });
+        if (!bypass)
+            currentPage = "Start Controls Page";
+    }
+    /// <summary>
+    /// Game Center's screens need the device held upright; until it is, the orientation page
+    /// holds the request and retries it.
+    /// </summary>
+    private bool WaitForUpright(int whichBoard) {
+        if (!gameCenterSafe) {
+            _orientationPage.whichBoard = whichBoard;
+            _orientationPage.enabled = true;
+        }
+        return gameCenterSafe;
     }
     /// <summary>
     /// For showing the GC or G+ leaderboards
     /// </summary>
     public void LeaderboardsButton() {
         if (_theGame.iOS) {
+            if (WaitForUpright(0))
+                Social.ShowLeaderboardUI();
         }
         else if (_theGame.android) {
             if (Social.localUser.authenticated)
@@ -1192,6 +1215,8 @@ public class dogUIManager : MonoBehaviour {
     }
     public void DailyLeaderBoardButton() {
         if (_theGame.iOS) {
+            if (WaitForUpright(2))
+                GameCenterPlatform.ShowLeaderboardUI("the_daily", TimeScope.Today);
         }
         else if (_theGame.android) {
             // Opens the daily leaderboard limited to the daily time span, rather than the general
@@ -1215,6 +1240,8 @@ public class dogUIManager : MonoBehaviour {
     /// </summary>
     public void CheevoButton() {
         if (_theGame.iOS) {
+            if (WaitForUpright(1))
+                Social.ShowAchievementsUI();
         }
         else if (_theGame.android) {
             if (Social.localUser.authenticated)

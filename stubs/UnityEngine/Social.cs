@@ -38,6 +38,8 @@ namespace UnityEngine.SocialPlatforms
 		void Authenticate(Action<bool> callback);
 	}
 
+	public enum TimeScope { Today }
+
 	public interface IAchievement
 	{
 		string id { get; }
@@ -95,5 +97,6 @@ namespace UnityEngine.SocialPlatforms.GameCenter
 {
 	public static class GameCenterPlatform
 	{
+		public static void ShowLeaderboardUI(string leaderboardID, TimeScope timeScope) { Board.ShowScores(leaderboardID); }
 	}
 }
