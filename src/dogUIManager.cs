@@ -717,6 +717,7 @@ public class dogUIManager : MonoBehaviour {
         // then menus, and in-game play is paused instead of quit.
         if (_theGame.readyNextTutorial) {
             _theGame.levelManager.StartNextTutorial();
+            _theGame.readyNextTutorial = false;
         }
         else if (currentPage == "Start Controls Page") { // if there is nothing to turn back on, go to main
             BackToMain();

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Player;
 using Xunit;
 
@@ -13,6 +14,18 @@ static class Play
 		File.WriteAllLines(file, prefs);
 		var host = new Host(new Options { prefsFile = file, scene = scene, android = android, cheats = cheats });
 		host.Start();
+		return host;
+	}
+
+	// MainLev with saved progress, through the title page's Level Select (No to the controls prompt) to the main page
+	public static Host ToMain(bool cheats, params string[] prefs)
+	{
+		var host = Start("MainLev", false, cheats, new[] { Int("Language Selected", 1), Float("Neutral Y", -1f) }.Concat(prefs).ToArray());
+		host.Wait(2.5f);
+		host.Command("click LevelSelect Button");
+		host.Wait(1f);
+		host.Command("click No Button");
+		host.Wait(3f);
 		return host;
 	}
 
