@@ -270,6 +270,8 @@ namespace Player
 			var taps = Visible<Collider2D>().Where(c => c.enabled && Tappable(c.name) && c.GetComponentsInChildren<Renderer>().Any(r => r.enabled))
 				.Select(c => TapLabel(c)).Distinct().ToList();
 			if (taps.Count > 0) sb.Append("to tap: " + string.Join(", ", taps) + "\n");
+			var icons = Visible<dogBundleIcon>().Where(i => i.icon != null && i.icon.GetComponent<Renderer>().enabled).Select(i => i.name).ToList();
+			if (icons.Count > 0) sb.Append("icons: " + string.Join(", ", icons) + "\n");
 			Since(sb, "sounds", AudioSource.played, ref _sounds);
 			Since(sb, "reports", Board.reports, ref _reports);
 			Since(sb, "log", Debug.log, ref _logs);
