@@ -369,6 +369,14 @@ namespace Player
 			return fly;
 		}
 
+		// a page text that stays off until a script enables it, and switches itself off again after fading out
+		static void Waiting(dogFlyingText text)
+		{
+			text.disableOnOff = true;
+			text.enabled = false;
+			text.GetComponent<Text>().enabled = false;
+		}
+
 		// a page button that slides in with its page and runs its handler when pressed
 		static dogFlyingButton Press(string name, Transform page, string english, dogText? key, float x, float y, Action onClick, string labelName = null)
 		{
@@ -512,10 +520,7 @@ namespace Player
 			foreach (var (name, english, key, y) in new[] { ("ResetControls1 Text", "would you like to reset", dogText.WouldYouLikeToReset, -250f),
 				("ResetControls2 Text", "your controls?", dogText.ResetControls, -300f) })
 			{
-				var prompt = Say(name, page, english, key, 0f, y);
-				prompt.disableOnOff = true;
-				prompt.enabled = false;
-				prompt.GetComponent<Text>().enabled = false;
+				Waiting(Say(name, page, english, key, 0f, y));
 			}
 			Press("Yes Button", page, "yes", dogText.Yes, -150f, -400f, () => _ui.ResetControlsYesNo(true)).waitForPrompt = true;
 			Press("No Button", page, "no", dogText.No, 150f, -400f, () => _ui.ResetControlsYesNo(false)).waitForPrompt = true;
@@ -605,7 +610,7 @@ namespace Player
 			Say("Win Title", win, "success", dogText.Success, 0f, 420f, true, true);
 			Words("WinLevelNum Text", win, "", null, 0f, 350f).gameObject.Add<dogFlyingText>().onUIPage = true;
 			Say("WinScore Text", win, "", null, 0f, 0f);
-			var best = Say("BestTime Text", win, "new best time", dogText.NewBestTime, 0f, -100f, false);
+			Waiting(Say("BestTime Text", win, "new best time", dogText.NewBestTime, 0f, -100f));
 			Say("NeedMoreStars Text", win, "more stars are needed", dogText.MoreStarsAreNeeded, 0f, -180f, false);
 			Press("Next Level Button", win, "next level", dogText.NextLevel, 300f, -400f, () => levelManager.StartNextLevel(false));
 			Press("Win Restart Button", win, "restart level", dogText.RestartLevel, 0f, -400f, () => levelManager.RestartLevel(false));
@@ -614,14 +619,14 @@ namespace Player
 			var dailyWin = Page("Daily Win Page", pages);
 			Words("DCWinLevelNum Text", dailyWin, "the daily", null, 0f, 420f).gameObject.Add<dogFlyingText>().onUIPage = true;
 			Say("DCWinScore Text", dailyWin, "", null, 0f, 0f);
-			Say("DCBestTime Text", dailyWin, "new best time", dogText.NewBestTime, 0f, -100f, false);
+			Waiting(Say("DCBestTime Text", dailyWin, "new best time", dogText.NewBestTime, 0f, -100f));
 			Press("DailyRestart Button", dailyWin, "replay", dogText.Replay, -200f, -400f, () => levelManager.RestartDaily());
 			Press("DailyBack to Main Button", dailyWin, "main menu", dogText.MainMenu, 200f, -400f, () => _ui.BackToMain());
 
 			var lose = Page("Lose Page", pages);
 			Say("Lose Title", lose, "failure", dogText.Failure, 0f, 420f, true, true);
 			Words("LoseLevelNum Text", lose, "", null, 0f, 350f).gameObject.Add<dogFlyingText>().onUIPage = true;
-			Say("MoreLose Text", lose, "", null, 0f, 100f, false);
+			Waiting(Say("MoreLose Text", lose, "", null, 0f, 100f));
 			Press("Lose Restart Button", lose, "restart level", dogText.RestartLevel, -200f, -300f, () => levelManager.RestartLevel(true));
 			Press("Lose Back to Main Button", lose, "main menu", dogText.MainMenu, 200f, -300f, () => _ui.BackToMain());
 			Press("Lose Restart Button2", lose, "restart level", dogText.RestartLevel, -300f, -300f, () => levelManager.RestartLevel(true));
