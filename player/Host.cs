@@ -241,15 +241,17 @@ namespace Player
 			var sb = new StringBuilder();
 			sb.Append("scene " + sceneName);
 			var ui = Find<dogUIManager>();
+			var game = Find<dogGameScript>();
 			if (ui != null)
 			{
 				sb.Append(", page \"" + ui.currentPage + "\"");
 				if (!string.IsNullOrEmpty(ui.currentSettingsPage)) sb.Append(", settings page \"" + ui.currentSettingsPage + "\"");
 				if (!string.IsNullOrEmpty(ui.currentUnlockPage)) sb.Append(", unlock page \"" + ui.currentUnlockPage + "\"");
 				sb.Append(", phase \"" + dogGamePhases.gamePhase + "\"");
+				if (game.soundManager.muteMusic) sb.Append(", music muted");
+				if (game.soundManager.mute) sb.Append(", effects muted");
 			}
 			sb.Append('\n');
-			var game = Find<dogGameScript>();
 			if (game != null && game.levelManager.currentLevel != null)
 			{
 				dogLevels level = game.levelManager.currentLevel;
@@ -265,6 +267,13 @@ namespace Player
 			}
 			var texts = Visible<Text>().Where(t => t.text.Trim().Length > 0 && t.color.a > 0.05f).ToList();
 			if (texts.Count > 0) sb.Append("texts:\n" + string.Concat(texts.Select(t => "  " + t.name + ": " + t.text.Replace("\n", " | ") + "\n")));
+			var stars = Visible<dogUIStar>().Where(s => s.GetComponent<Renderer>().enabled).ToList();
+			if (stars.Count > 0) // per row of the stats page, as dogUIStar places them from SixPointStar
+			{
+				var rows = new int[14];
+				foreach (var star in stars) rows[(int)Math.Round((Shown("SixPointStar").transform.position.y - star.transform.position.y) / 1.87f)]++;
+				sb.Append("stars: " + string.Join(" ", rows.Take(Array.FindLastIndex(rows, n => n > 0) + 1)) + "\n");
+			}
 			var buttons = Visible<Button>().Where(Clickable).Select(b => b.name).ToList();
 			if (buttons.Count > 0) sb.Append("buttons: " + string.Join(", ", buttons) + "\n");
 			var taps = Visible<Collider2D>().Where(c => c.enabled && Tappable(c.name) && c.GetComponentsInChildren<Renderer>().Any(r => r.enabled))

@@ -534,15 +534,16 @@ namespace Player
 			Say("Credit Additional", credit, "additional thanks", dogText.AdditionalThanks, 0f, -300f);
 
 			var stats = Page("Stats Page", pages);
-			Say("Stats BundleTime Header", stats, "", null, -300f, 420f, false);
-			Say("Stats BundleTime Text", stats, "", null, 300f, 420f, false);
-			Say("Stats LevelNums Text", stats, "", null, -400f, 0f, false).gameObject.Add<dogUIText>();
-			Say("Stats LevelTimes Text", stats, "", null, 0f, 0f, false).gameObject.Add<dogUIText>();
-			var starsText = Say("Stats LevelStars Text", stats, "", null, 8f, 11f, false);
+			Say("Stats BundleTime Header", stats, "", null, -300f, 420f);
+			Say("Stats BundleTime Text", stats, "", null, 300f, 420f);
+			Say("Stats LevelNums Text", stats, "", null, -400f, 0f).gameObject.Add<dogUIText>();
+			Say("Stats LevelTimes Text", stats, "", null, 0f, 0f).gameObject.Add<dogUIText>();
+			var starsText = Say("Stats LevelStars Text", stats, "", null, 8f, 11f);
 			for (int row = 0; row < 14; row++)
 				for (int col = 0; col < 3; col++)
 				{
-					var star = Obj(row == 0 && col == 0 ? "SixPointStar" : "Stats Star " + row + "-" + col, starsText.transform, col * 1.3f + 0.1f, -row * 1.87f - 0.1f);
+					float nudge = row + col == 0 ? 0f : 0.1f; // dogUIStar truncates its grid place, so the others sit just past theirs
+					var star = Obj(row == 0 && col == 0 ? "SixPointStar" : "Stats Star " + row + "-" + col, starsText.transform, col * 1.3f + nudge, -row * 1.87f - nudge);
 					star.Mesh(_mats.sixPointStar_mat);
 					star.Add<dogUIStar>();
 				}

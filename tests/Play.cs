@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Player;
 using Xunit;
 
@@ -13,6 +14,18 @@ static class Play
 		File.WriteAllLines(file, prefs);
 		var host = new Host(new Options { prefsFile = file, scene = scene, android = android, cheats = cheats });
 		host.Start();
+		return host;
+	}
+
+	// a returning player (English, touch, level 20) taken from the title page to the main page
+	public static Host AtMain(bool cheats = false, params string[] prefs)
+	{
+		var host = Start("MainLev", false, cheats, new[] { Int("Language Selected", 1), Int("PlayerIsOnLevel", 20), Float("Neutral Y", -1f) }.Concat(prefs).ToArray());
+		host.Wait(2f);
+		host.Command("click LevelSelect Button");
+		host.Wait(2f);
+		host.Command("click No Button");
+		host.Wait(3f);
 		return host;
 	}
 
