@@ -46,6 +46,7 @@ namespace Player
 			Input.touchList = new Touch[0];
 			Time.time = 0f;
 			Application.quit = false;
+			Cursor.visible = true;
 			SceneManager.pending = null;
 			dogGamePhases.gamePhase = "Game Start";
 		}
@@ -248,9 +249,12 @@ namespace Player
 				if (!string.IsNullOrEmpty(ui.currentSettingsPage)) sb.Append(", settings page \"" + ui.currentSettingsPage + "\"");
 				if (!string.IsNullOrEmpty(ui.currentUnlockPage)) sb.Append(", unlock page \"" + ui.currentUnlockPage + "\"");
 				sb.Append(", phase \"" + dogGamePhases.gamePhase + "\"");
+				var input = game.inputManager;
+				sb.Append(", controls " + (input.keyboardControls ? "keyboard" : input.mouseControls ? "mouse" : input.touchControls ? "touch" : "tilt"));
 				if (game.soundManager.muteMusic) sb.Append(", music muted");
 				if (game.soundManager.mute) sb.Append(", effects muted");
 			}
+			if (!Cursor.visible) sb.Append(", cursor hidden");
 			sb.Append('\n');
 			if (game != null && game.levelManager.currentLevel != null)
 			{
@@ -274,6 +278,10 @@ namespace Player
 				foreach (var star in stars) rows[(int)Math.Round((Shown("SixPointStar").transform.position.y - star.transform.position.y) / 1.87f)]++;
 				sb.Append("stars: " + string.Join(" ", rows.Take(Array.FindLastIndex(rows, n => n > 0) + 1)) + "\n");
 			}
+			var accel = Find<AccelTesting>();
+			if (accel != null) sb.AppendFormat(Inv, "AccelTesting: tilt ({0:0.00}, {1:0.00}, {2:0.00}), angle {3:0}\n", accel.accel.x, accel.accel.y, accel.accel.z, accel.angle);
+			var switcher = Find<SoundSwitcher>();
+			if (switcher != null) sb.Append("SoundSwitcher clip: " + switcher.GetComponent<AudioSource>().clip.name + "\n");
 			var buttons = Visible<Button>().Where(Clickable).Select(b => b.name).ToList();
 			if (buttons.Count > 0) sb.Append("buttons: " + string.Join(", ", buttons) + "\n");
 			var taps = Visible<Collider2D>().Where(c => c.enabled && Tappable(c.name) && c.GetComponentsInChildren<Renderer>().Any(r => r.enabled))
