@@ -46,6 +46,7 @@ namespace Player
 			Input.touchList = new Touch[0];
 			Time.time = 0f;
 			Application.quit = false;
+			Cursor.visible = true;
 			SceneManager.pending = null;
 			dogGamePhases.gamePhase = "Game Start";
 		}
@@ -242,15 +243,20 @@ namespace Player
 			var sb = new StringBuilder();
 			sb.Append("scene " + sceneName);
 			var ui = Find<dogUIManager>();
+			var game = Find<dogGameScript>();
 			if (ui != null)
 			{
 				sb.Append(", page \"" + ui.currentPage + "\"");
 				if (!string.IsNullOrEmpty(ui.currentSettingsPage)) sb.Append(", settings page \"" + ui.currentSettingsPage + "\"");
 				if (!string.IsNullOrEmpty(ui.currentUnlockPage)) sb.Append(", unlock page \"" + ui.currentUnlockPage + "\"");
 				sb.Append(", phase \"" + dogGamePhases.gamePhase + "\"");
+				var input = game.inputManager;
+				sb.Append(", controls " + (input.keyboardControls ? "keyboard" : input.mouseControls ? "mouse" : input.touchControls ? "touch" : "tilt"));
+				if (game.soundManager.muteMusic) sb.Append(", music muted");
+				if (game.soundManager.mute) sb.Append(", effects muted");
 			}
+			if (!Cursor.visible) sb.Append(", cursor hidden");
 			sb.Append('\n');
-			var game = Find<dogGameScript>();
 			if (game != null && game.levelManager.currentLevel != null)
 			{
 				dogLevels level = game.levelManager.currentLevel;
@@ -266,6 +272,17 @@ namespace Player
 			}
 			var texts = Visible<Text>().Where(t => t.text.Trim().Length > 0 && t.color.a > 0.05f).ToList();
 			if (texts.Count > 0) sb.Append("texts:\n" + string.Concat(texts.Select(t => "  " + t.name + ": " + t.text.Replace("\n", " | ") + "\n")));
+			var stars = Visible<dogUIStar>().Where(s => s.GetComponent<Renderer>().enabled).ToList();
+			if (stars.Count > 0) // per row of the stats page, as dogUIStar places them from SixPointStar
+			{
+				var rows = new int[14];
+				foreach (var star in stars) rows[(int)Math.Round((Shown("SixPointStar").transform.position.y - star.transform.position.y) / 1.87f)]++;
+				sb.Append("stars: " + string.Join(" ", rows.Take(Array.FindLastIndex(rows, n => n > 0) + 1)) + "\n");
+			}
+			var accel = Find<AccelTesting>();
+			if (accel != null) sb.AppendFormat(Inv, "AccelTesting: tilt ({0:0.00}, {1:0.00}, {2:0.00}), angle {3:0}\n", accel.accel.x, accel.accel.y, accel.accel.z, accel.angle);
+			var switcher = Find<SoundSwitcher>();
+			if (switcher != null) sb.Append("SoundSwitcher clip: " + switcher.GetComponent<AudioSource>().clip.name + "\n");
 			var buttons = Visible<Button>().Where(Clickable).Select(b => b.name).ToList();
 			if (buttons.Count > 0) sb.Append("buttons: " + string.Join(", ", buttons) + "\n");
 			var taps = Visible<Collider2D>().Where(c => c.enabled && Tappable(c.name) && c.GetComponentsInChildren<Renderer>().Any(r => r.enabled))

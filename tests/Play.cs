@@ -23,7 +23,7 @@ static class Play
 		var host = Start("MainLev", false, cheats, new[] { Int("Language Selected", 1), Float("Neutral Y", -1f) }.Concat(prefs).ToArray());
 		host.Wait(2.5f);
 		host.Command("click LevelSelect Button");
-		host.Wait(1f);
+		host.Wait(1.5f);
 		host.Command("click No Button");
 		host.Wait(3f);
 		return host;
