@@ -263,6 +263,8 @@ namespace Player
 					sb.AppendFormat(Inv, "  dot {0} at ({1:0.0}, {2:0.0}), {3:0} points{4}\n", dot.name, dot.transform.position.x, dot.transform.position.y,
 						dot.currentPoints, dot.locked ? ", locked" : dot.stuck ? ", stuck" : "");
 			}
+			if (ui != null && ui.currentPage.EndsWith("Win Page") && ui.scoreStars != null)
+				sb.Append("stars: " + ui.scoreStars.Count(s => s != null && s.enabled) + " of 3\n");
 			var texts = Visible<Text>().Where(t => t.text.Trim().Length > 0 && t.color.a > 0.05f).ToList();
 			if (texts.Count > 0) sb.Append("texts:\n" + string.Concat(texts.Select(t => "  " + t.name + ": " + t.text.Replace("\n", " | ") + "\n")));
 			var buttons = Visible<Button>().Where(Clickable).Select(b => b.name).ToList();

@@ -1,4 +1,5 @@
 // Stands in for the Unity player: the level prefabs, and plain placeholder layouts for the level designs that are not in the source.
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using static Player.Build;
@@ -9,6 +10,7 @@ namespace Player
 	{
 		const int WallLayer = 8;
 		static Material _marker;
+		static dogMaterialList _mats;
 
 		internal static void LevelPrefabs(dogLevelManager manager, dogMaterialList mats)
 		{
@@ -26,47 +28,198 @@ namespace Player
 			manager.dontSpawnDotsOnDots = 1 << 9;
 		}
 
+		// one layout for each [Header] group of dogLevelPrefabList, in the order the groups are declared
 		internal static dogLevelPrefabList Layouts(dogMaterialList mats)
 		{
 			_marker = Mat("Spawner marker", Color.white);
+			_mats = mats;
+			var layouts = new[] { Basic(), GrowerShrinker(), Lock(), Glass(), Path(), Sticky(), Repulser(), Seeker(), SeekerLocker(),
+				PushableBlock(), Frozen(), Slider(), ExtraCredit() };
 			var list = new dogLevelPrefabList();
-			Transform basic = Basic();
-			foreach (var f in typeof(dogLevelPrefabList).GetFields(BindingFlags.Public | BindingFlags.Instance))
-				if (f.FieldType == typeof(Transform)) f.SetValue(list, basic);
-			list.extraCredit = new Transform[15];
-			for (int i = 0; i < 15; i++) list.extraCredit[i] = basic;
+			int group = -1;
+			foreach (var f in typeof(dogLevelPrefabList).GetFields(BindingFlags.Public | BindingFlags.Instance).OrderBy(f => f.MetadataToken))
+			{
+				if (f.IsDefined(typeof(HeaderAttribute), false)) group++;
+				if (f.FieldType == typeof(Transform)) f.SetValue(list, layouts[group]);
+			}
+			list.extraCredit = Enumerable.Repeat(layouts[12], 15).ToArray();
 			return list;
 		}
 
-		static dogLevelPrefab Layout(string name, float spawnX, float spawnY)
+		// a layout root with the player's spawn point and one marker per dot: kind, x, y, and its speed (0 stays put)
+		static dogLevelPrefab Layout(string name, params (string type, float x, float y, float spd)[] dots)
 		{
-			var root = Obj(name).Add<dogLevelPrefab>();
-			Obj("PlayerSpawnPoint", root.transform, spawnX, spawnY);
+			var root = Obj("Layout " + name).Add<dogLevelPrefab>();
+			Obj("PlayerSpawnPoint", root.transform, -15f, 0f);
+			foreach (var d in dots) Spawner(root, d.type, d.x, d.y, d.spd);
 			return root;
 		}
 
 		// a marker the level turns into one dot of the given kind, heading the way its child points
-		static dogDotSpawner Spawner(dogLevelPrefab layout, string type, float x, float y, float pointMod = 0f)
+		static dogDotSpawner Spawner(dogLevelPrefab layout, string type, float x, float y, float spd)
 		{
 			var go = Obj("Dot Spawner " + type, layout.transform, x, y);
 			go.Mesh(_marker);
 			Obj("Direction", go.transform, 0f, 1f);
 			var s = go.Add<dogDotSpawner>();
 			s.type = type;
-			s.pointMod = pointMod;
-			s.startSpdMod = 1f;
+			s.startSpdMod = spd;
 			return s;
 		}
 
+		static Transform Done(dogLevelPrefab layout) { return Prefab(layout.gameObject); }
+
+		// blue dots that wait to be absorbed, reds that roam, and a safe zone (levelSafeZoneIntro is in this group)
 		static Transform Basic()
 		{
-			var layout = Layout("Layout Basic", -15f, 0f);
-			Spawner(layout, "Blue basic", 5f, 6f);
-			Spawner(layout, "Blue basic", 10f, -5f);
-			Spawner(layout, "Blue basic", 18f, 4f);
-			Spawner(layout, "Red basic", 0f, -8f);
-			Spawner(layout, "Red basic", 12f, 10f);
-			return Prefab(layout.gameObject);
+			var layout = Layout("Basic", ("Blue basic", 0f, 8f, 0f), ("Blue basic", 8f, -6f, 0f), ("Blue basic", 18f, 6f, 0f),
+				("Red basic", 0f, -10f, 1f), ("Red basic", 14f, 12f, 1f));
+			var zone = Obj("safeZone", layout.transform, 18f, -8f, 0.5f);
+			zone.transform.localScale = new Vector3(8f, 5f, 1f);
+			zone.Mesh(_mats.safeZone_mat);
+			zone.Box(1f, 1f, true);
+			zone.Add<dogSafeZones>();
+			return Done(layout);
+		}
+
+		static Transform GrowerShrinker()
+		{
+			return Done(Layout("Grower Shrinker", ("Blue basic grower", 0f, 8f, 0f), ("Blue basic", 8f, -6f, 0f), ("Grey basic grower", -8f, -10f, 0f),
+				("Red basic shrinker", 14f, 10f, 1f), ("Blue basic", 20f, 0f, 0f)));
+		}
+
+		// a chain of blue keys, each unlocking the next (and a locked red beside the last)
+		static Transform Lock()
+		{
+			var layout = Layout("Lock", ("Red basic", 0f, -10f, 1f));
+			var chain = Obj("Lock Chain Spawner", layout.transform, 0f, 6f).Add<dogLockChainSpawner>();
+			chain.startKeyNumber = 1;
+			chain.chainLength = 4;
+			chain.startDirection = Vector3.right;
+			chain.stepLength = new[] { 4f, 5f };
+			chain.rotationRange = new[] { -30f, 30f };
+			return Done(layout);
+		}
+
+		// glass dots, and a cloud of red glass spread over an area
+		static Transform Glass()
+		{
+			var layout = Layout("Glass", ("Blue glass", 0f, 8f, 0f), ("Blue glass", 8f, -6f, 0f), ("Blue glass", 18f, 6f, 0f));
+			var area = Obj("Area Dot Spawner", layout.transform, 12f, 0f);
+			area.transform.localScale = new Vector3(10f, 16f, 1f);
+			area.Mesh(_marker);
+			var spawner = area.Add<dogAreaDotSpawner>();
+			spawner.redKind = "Red glass";
+			spawner.redNum = 4;
+			spawner.startSpdMod = 1f;
+			spawner.spawnDotsOnDots = false;
+			return Done(layout);
+		}
+
+		// a blue dot on a straight track and a red one on a circle, moved along them by the player's input
+		static Transform Path()
+		{
+			var layout = Layout("Path", ("Blue basic", 18f, 6f, 0f));
+			Spawner(layout, "Blue basic", 0f, 8f, 0f).Track(DotPath(layout, 0f, 8f, false, 12f));
+			Spawner(layout, "Red basic", 8f, -6f, 0f).Track(DotPath(layout, 8f, -6f, true, 5f));
+			return Done(layout);
+		}
+
+		static void Track(this dogDotSpawner s, dogDotPath path)
+		{
+			s.onPath = true;
+			s.thePath = path;
+		}
+
+		static dogDotPath DotPath(dogLevelPrefab layout, float x, float y, bool circle, float size)
+		{
+			var go = Obj("Dot Path", layout.transform, x, y);
+			go.Line(_mats.genericLine_mat);
+			go.Body(RigidbodyType2D.Kinematic);
+			go.Circle(1f).enabled = false;
+			Obj("PosDummy1", go.transform);
+			Obj("PosDummy2", go.transform);
+			Obj("LineHelper", go.transform).Mesh(_marker).transform.localScale = new Vector3(size, 0.2f, 1f);
+			Obj("CircleHelper", go.transform).Mesh(_marker).transform.localScale = new Vector3(size, size, 1f);
+			var path = go.Add<dogDotPath>();
+			path.line = !circle;
+			path.circle = circle;
+			return path;
+		}
+
+		static Transform Sticky()
+		{
+			return Done(Layout("Sticky", ("Blue sticky", 0f, 8f, 0f), ("Blue sticky", 8f, -6f, 0f), ("Grey sticky", -6f, 8f, 0f),
+				("Grey sticky", 4f, 0f, 0f), ("Red basic", 14f, 12f, 1f)));
+		}
+
+		static Transform Repulser()
+		{
+			return Done(Layout("Repulser", ("Blue repulser", 0f, 8f, 0f), ("Blue repulser", 8f, -6f, 0f), ("Blue basic", 18f, 6f, 0f),
+				("Red basic", 14f, 12f, 1f)));
+		}
+
+		static Transform Seeker()
+		{
+			return Done(Layout("Seeker", ("Blue basic", 0f, 8f, 0f), ("Blue basic", 8f, -6f, 0f), ("Blue basic seeker", 18f, 6f, 1f),
+				("Red basic seeker", 20f, -10f, 1f)));
+		}
+
+		// a blue seeker locker that locks the dots it catches until it is absorbed
+		static Transform SeekerLocker()
+		{
+			return Done(Layout("Seeker Locker", ("Blue basic", 0f, 8f, 0f), ("Blue basic", 8f, -6f, 0f), ("Blue basic", 18f, 6f, 0f),
+				("Blue basic seekerLocker", 20f, -10f, 1f), ("Red basic", 14f, 12f, 1f)));
+		}
+
+		// dots change colour crossing the dashed line between one pair of blocks, and bounce off the wall line of another
+		static Transform PushableBlock()
+		{
+			var layout = Layout("Pushable Block", ("Blue basic", 0f, 8f, 0f), ("Blue basic", 18f, 6f, 0f), ("Red basic", 8f, -6f, 1f),
+				("Red basic", 14f, 12f, 1f));
+			var dashed = Block(layout, 4f, -2f, true);
+			dashed.master = dashed.dashedLine = dashed.redBlueSwitcher = true;
+			dashed.otherBlock = Block(layout, 12f, -2f, true).transform;
+			var wall = Block(layout, 20f, -12f, false);
+			wall.master = wall.mobileWall = wall.blueSwitcher = true;
+			wall.otherBlock = Block(layout, 20f, -4f, false).transform;
+			return Done(layout);
+		}
+
+		static dogBlockPushable Block(dogLevelPrefab layout, float x, float y, bool dashed)
+		{
+			var go = Obj("Block", layout.transform, x, y);
+			go.layer = WallLayer;
+			go.Mesh(_mats.lightGrey_mat);
+			go.Body(RigidbodyType2D.Kinematic).drag = 2f;
+			go.Circle(1f);
+			if (dashed)
+				foreach (var n in new[] { "TriggerDummy", "TriggerDummy2" })
+				{
+					var trigger = Obj(n, go.transform, 0f, 0f, 0.1f);
+					trigger.Line(_mats.dashedLine_mat).enabled = n == "TriggerDummy";
+					if (n == "TriggerDummy") trigger.Box(1f, 0.5f, true);
+				}
+			else Obj("Block_inner", go.transform, 0f, 0f, -0.1f).Scale(0.6f).Mesh(_mats.white_mat);
+			return go.Add<dogBlockPushable>();
+		}
+
+		static Transform Frozen()
+		{
+			return Done(Layout("Frozen", ("Blue basic frozen", 0f, 8f, 1f), ("Blue basic", 8f, -6f, 0f), ("Blue basic frozen", 18f, 6f, 1f),
+				("Red basic frozen", 4f, 0f, 1f), ("Red basic", 14f, 12f, 1f)));
+		}
+
+		static Transform Slider()
+		{
+			return Done(Layout("Slider", ("Blue basic slider", 0f, 8f, 0f), ("Blue basic", 8f, -6f, 0f), ("Blue basic slider", 18f, 6f, 0f),
+				("Red basic slider", 14f, 12f, 0f)));
+		}
+
+		static Transform ExtraCredit()
+		{
+			return Done(Layout("Extra Credit", ("Blue basic", 0f, 8f, 0f), ("Blue basic bumper", 8f, -6f, 1f), ("Blue basic", 18f, 6f, 0f),
+				("Red basic bumper", 14f, 12f, 1f), ("Grey basic", 0f, -10f, 1f)));
 		}
 	}
 }

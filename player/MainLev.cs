@@ -69,6 +69,10 @@ namespace Player
 			Engine.executionOrder[typeof(dogGameScript)] = -20;
 			Engine.executionOrder[typeof(dogUIText)] = -10;
 			Engine.executionOrder[typeof(dogTranslationManager)] = -5;
+			// the Layer Collision Matrix: walls, blocks and a mobile wall's line (which reaches into both of its blocks) pass
+			// through one another; stuck dots (12) and their stuck colliders pass through the player; dots on a path (20) touch no body
+			foreach (var pair in new[] { (WallLayer, WallLayer), (PlayerLayer, 12), (12, 12), (9, 20), (PlayerLayer, 20), (12, 20), (20, 20) })
+				Physics2D.ignoredLayers.Add(pair);
 		}
 
 		static void GameSettings(Options options, dogInputManager input, dogCurvesManager curves, dogColorManager colors, dogTranslationManager translation)
@@ -603,9 +607,9 @@ namespace Player
 			var levelManager = _game.GetComponent<dogLevelManager>();
 			var win = Page("Win Page", pages);
 			Say("Win Title", win, "success", dogText.Success, 0f, 420f, true, true);
-			Words("WinLevelNum Text", win, "", null, 0f, 350f).gameObject.Add<dogFlyingText>().onUIPage = true;
+			Say("WinLevelNum Text", win, "", null, 0f, 350f);
 			Say("WinScore Text", win, "", null, 0f, 0f);
-			var best = Say("BestTime Text", win, "new best time", dogText.NewBestTime, 0f, -100f, false);
+			Say("BestTime Text", win, "new best time", dogText.NewBestTime, 0f, -100f);
 			Say("NeedMoreStars Text", win, "more stars are needed", dogText.MoreStarsAreNeeded, 0f, -180f, false);
 			Press("Next Level Button", win, "next level", dogText.NextLevel, 300f, -400f, () => levelManager.StartNextLevel(false));
 			Press("Win Restart Button", win, "restart level", dogText.RestartLevel, 0f, -400f, () => levelManager.RestartLevel(false));
@@ -620,8 +624,8 @@ namespace Player
 
 			var lose = Page("Lose Page", pages);
 			Say("Lose Title", lose, "failure", dogText.Failure, 0f, 420f, true, true);
-			Words("LoseLevelNum Text", lose, "", null, 0f, 350f).gameObject.Add<dogFlyingText>().onUIPage = true;
-			Say("MoreLose Text", lose, "", null, 0f, 100f, false);
+			Say("LoseLevelNum Text", lose, "", null, 0f, 350f);
+			Say("MoreLose Text", lose, "", null, 0f, 100f);
 			Press("Lose Restart Button", lose, "restart level", dogText.RestartLevel, -200f, -300f, () => levelManager.RestartLevel(true));
 			Press("Lose Back to Main Button", lose, "main menu", dogText.MainMenu, 200f, -300f, () => _ui.BackToMain());
 			Press("Lose Restart Button2", lose, "restart level", dogText.RestartLevel, -300f, -300f, () => levelManager.RestartLevel(true));

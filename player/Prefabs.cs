@@ -63,6 +63,7 @@ namespace Player
 			Obj("Dot_timer", render.transform, 0f, 0f, -0.2f).Line(mats.genericLine_mat).enabled = false;
 			Obj("Dot_shadow", dot.transform, 0f, 0f, 0.5f).Mesh(mats.shadow_mat);
 			var stuck = Obj("StuckCollider", dot.transform);
+			stuck.layer = 12;
 			stuck.Circle(1f).enabled = false;
 			stuck.Add<dogDotColliderDummy>().parentDot = dot.transform;
 			var center = Obj("Dot_centerTrigger", dot.transform);

@@ -22,9 +22,12 @@ namespace UnityEngine
 		public Vector2 velocity;
 		public float angularVelocity;
 		public RigidbodyType2D bodyType;
-		public float mass = 1f;
+		float _mass = 1f;
 		public float drag;
 		internal Vector2 force;
+
+		// Unity keeps a body's mass within these bounds
+		public float mass { get { return _mass; } set { _mass = Mathf.Clamp(value, 0.0001f, 1000000f); } }
 
 		public bool isKinematic
 		{
@@ -88,6 +91,9 @@ namespace UnityEngine
 	{
 		struct Contact { public Collider2D a, b; public bool trigger; public Vector2 normal, point; }
 
+		// the project's Layer Collision Matrix: the pairs of layers (lower first) that never touch
+		internal static readonly HashSet<(int, int)> ignoredLayers = new HashSet<(int, int)>();
+
 		static Dictionary<(Collider2D, Collider2D), Contact> _contacts = new Dictionary<(Collider2D, Collider2D), Contact>();
 
 		static List<Collider2D> Colliders()
@@ -133,7 +139,7 @@ namespace UnityEngine
 				{
 					Collider2D a = cols[i], b = cols[j];
 					Rigidbody2D ra = a.body, rb = b.body;
-					if (ra == rb) continue;
+					if (ra == rb || Ignored(a.gameObject.layer, b.gameObject.layer)) continue;
 					bool trigger = a.isTrigger || b.isTrigger;
 					if (!trigger && (ra == null || ra.bodyType != RigidbodyType2D.Dynamic) && (rb == null || rb.bodyType != RigidbodyType2D.Dynamic)) continue;
 					if (!Overlap(a, b, out Vector2 normal, out float depth)) continue;
@@ -151,6 +157,8 @@ namespace UnityEngine
 				if (!now.ContainsKey(pair.Key)) Report(pair.Value, "Exit2D");
 			_contacts = now;
 		}
+
+		static bool Ignored(int la, int lb) { return ignoredLayers.Contains(la < lb ? (la, lb) : (lb, la)); }
 
 		static void Resolve(Collider2D a, Collider2D b, Rigidbody2D ra, Rigidbody2D rb, Vector2 n, float depth)
 		{

@@ -1,0 +1,82 @@
+using System;
+using System.Linq;
+using Player;
+using UnityEngine;
+using Xunit;
+
+public class LevelTests
+{
+	static Host StartLevel(int level, float neutralY, params string[] prefs)
+	{
+		var host = Play.Start("MainLev", false, false, new[] { Play.Int("Language Selected", 1), Play.Float("Neutral Y", neutralY) }.Concat(prefs).ToArray());
+		Host.Find<dogLevelManager>().StartLevelX(level);
+		host.Wait(2f);
+		return host;
+	}
+
+	// tilts the device towards the nearest free blue dot, stopping short of it so it is not knocked out
+	static void TiltTowardsBlue(Host host, dogGameScript game, float seconds)
+	{
+		for (int f = 0; f < seconds * 60 && !game.win; f++)
+		{
+			Vector3 p = game.player.transform.position;
+			dogDot blue = game.allDots.Where(d => d != null && d.name.Contains("Blue") && !d.locked && d.currentPoints > 0)
+				.OrderBy(d => (d.transform.position - p).magnitude).FirstOrDefault();
+			Vector3 to = blue == null ? Vector3.zero : blue.transform.position - p;
+			Vector3 tilt = to.normalized * Mathf.Clamp((to.magnitude - 3.5f) / 12f, -0.5f, 0.5f);
+			host.Command(FormattableString.Invariant($"tilt {tilt.x} {tilt.y} -1"));
+		}
+	}
+
+	[Fact]
+	public void TiltingOntoTheBlueDotsWinsTheLevel()
+	{
+		var host = StartLevel(1, 0f, Play.Int("PlayerIsOnLevel", 1));
+		var game = Host.Find<dogGameScript>();
+		TiltTowardsBlue(host, game, 15f);
+		Assert.True(game.win);
+		host.Wait(3f);
+		string screen = host.Show();
+		Assert.Contains("page \"Win Page\"", screen);
+		Assert.Contains("WinScore Text: " + PlayerPrefs.GetFloat("BestScore Level1").ToString("0.00"), screen);
+		Assert.Contains("BestTime Text: new best time", screen);
+		Assert.Equal(2, PlayerPrefs.GetInt("PlayerIsOnLevel"));
+		Play.NoErrors(host);
+	}
+
+	[Fact]
+	public void RunningOutOfTimeLosesTheLevel()
+	{
+		var host = StartLevel(45, -1f, Play.Int("PlayerIsOnLevel", 45));
+		host.Wait(16.5f);
+		string screen = host.Show();
+		Assert.Contains("page \"Lose Page\"", screen);
+		Assert.Contains("MoreLose Text: you are out of time", screen);
+		Assert.Contains("out of time warning", screen);
+		Assert.Equal(0f, PlayerPrefs.GetFloat("BestScore Level45"));
+	}
+
+	// stars at 25, 40 and 50 s left for level 1; a best time is kept only when beaten; progress never moves back
+	[Fact]
+	public void WinsRateStarsKeepTheBestTimeAndNeverMoveProgressBack()
+	{
+		var host = StartLevel(1, -1f, Play.Int("PlayerIsOnLevel", 30), Play.Float("BestScore Level1", 50f), Play.Int("StarScore Level1", 1));
+		var manager = Host.Find<dogLevelManager>();
+		var game = Host.Find<dogGameScript>();
+		foreach (var (left, stars, best, saved) in new[] { (45f, 2, 50f, 2), (55f, 3, 55f, 3), (10f, 0, 55f, 3), (40f, 2, 55f, 3) })
+		{
+			dogLevels level = manager.currentLevel;
+			level.levelTime = level.levelStartScore - left;
+			level.countDown = left;
+			game.points = game.maxPoints;
+			host.Wait(0.5f);
+			Assert.Equal(stars, game.starRating);
+			Assert.Equal(saved, PlayerPrefs.GetInt("StarScore Level1"));
+			Assert.Equal(best, PlayerPrefs.GetFloat("BestScore Level1"));
+			Assert.Equal(30, PlayerPrefs.GetInt("PlayerIsOnLevel"));
+			manager.RestartLevel(false);
+			host.Wait(2f);
+		}
+		Play.NoErrors(host);
+	}
+}
