@@ -69,11 +69,11 @@ namespace Player
 
 		static Transform Done(dogLevelPrefab layout) { return Prefab(layout.gameObject); }
 
-		// blue dots that wait to be absorbed, reds that roam, and a safe zone (levelSafeZoneIntro is in this group)
+		// dots that wait in place (the markers' Inspector default), and a safe zone holding one red (levelSafeZoneIntro is in this group)
 		static Transform Basic()
 		{
 			var layout = Layout("Basic", ("Blue basic", 0f, 8f, 0f), ("Blue basic", 8f, -6f, 0f), ("Blue basic", 18f, 6f, 0f),
-				("Red basic", 0f, -10f, 1f), ("Red basic", 14f, 12f, 1f));
+				("Red basic", 18f, -8f, 0f), ("Red basic", 14f, 12f, 0f));
 			var zone = Obj("safeZone", layout.transform, 18f, -8f, 0.5f);
 			zone.transform.localScale = new Vector3(8f, 5f, 1f);
 			zone.Mesh(_mats.safeZone_mat);
@@ -85,7 +85,7 @@ namespace Player
 		static Transform GrowerShrinker()
 		{
 			return Done(Layout("Grower Shrinker", ("Blue basic grower", 0f, 8f, 0f), ("Blue basic", 8f, -6f, 0f), ("Grey basic grower", -8f, -10f, 0f),
-				("Red basic shrinker", 14f, 10f, 1f), ("Blue basic", 20f, 0f, 0f)));
+				("Red basic shrinker", 14f, 10f, 0f), ("Blue basic", 20f, 0f, 0f)));
 		}
 
 		// a chain of blue keys, each unlocking the next (and a locked red beside the last)

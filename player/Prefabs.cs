@@ -25,6 +25,9 @@ namespace Player
 			list.pointParticlePrefab = Prefab(WithMesh("PointParticle", mats.blueDotPart_mat).Add<dogPointParticle>().gameObject);
 			list.particleBurstPrefab = Prefab(Obj("ParticleBurst").Add<dogParticleBurst>().gameObject);
 			list.burstParticlePrefab = Prefab(WithMesh("BurstParticle", mats.blueDotPart_mat).Add<dogPointParticle>().gameObject);
+			var hourglass = WithMesh("Item_hourglass", mats.white_mat);
+			hourglass.Body(RigidbodyType2D.Kinematic);
+			list.itemHourglassPrefab = Prefab(hourglass.Add<dogItem>().gameObject);
 			list.redBlue_iconPrefab = Icon("Icon_redBlue", mats);
 			list.circle_iconPrefab = Icon("Icon_circle", mats);
 			list.frozenBorderPrefab = Plain("Dot_frozenBorder", mats.white_mat);
