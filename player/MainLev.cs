@@ -69,6 +69,10 @@ namespace Player
 			Engine.executionOrder[typeof(dogGameScript)] = -20;
 			Engine.executionOrder[typeof(dogUIText)] = -10;
 			Engine.executionOrder[typeof(dogTranslationManager)] = -5;
+			// the Layer Collision Matrix: walls, blocks and a mobile wall's line (which reaches into both of its blocks) pass
+			// through one another; stuck dots (12) and their stuck colliders pass through the player; dots on a path (20) touch no body
+			foreach (var pair in new[] { (WallLayer, WallLayer), (PlayerLayer, 12), (12, 12), (9, 20), (PlayerLayer, 20), (12, 20), (20, 20) })
+				Physics2D.ignoredLayers.Add(pair);
 		}
 
 		static void GameSettings(Options options, dogInputManager input, dogCurvesManager curves, dogColorManager colors, dogTranslationManager translation)
@@ -609,7 +613,7 @@ namespace Player
 			var levelManager = _game.GetComponent<dogLevelManager>();
 			var win = Page("Win Page", pages);
 			Say("Win Title", win, "success", dogText.Success, 0f, 420f, true, true);
-			Words("WinLevelNum Text", win, "", null, 0f, 350f).gameObject.Add<dogFlyingText>().onUIPage = true;
+			Say("WinLevelNum Text", win, "", null, 0f, 350f);
 			Say("WinScore Text", win, "", null, 0f, 0f);
 			Waiting(Say("BestTime Text", win, "new best time", dogText.NewBestTime, 0f, -100f));
 			Say("NeedMoreStars Text", win, "more stars are needed", dogText.MoreStarsAreNeeded, 0f, -180f, false);
@@ -618,7 +622,7 @@ namespace Player
 			Press("Win Back to Main Button", win, "main menu", dogText.MainMenu, -300f, -400f, () => _ui.BackToMain());
 
 			var dailyWin = Page("Daily Win Page", pages);
-			Words("DCWinLevelNum Text", dailyWin, "the daily", null, 0f, 420f).gameObject.Add<dogFlyingText>().onUIPage = true;
+			Say("DCWinLevelNum Text", dailyWin, "the daily", null, 0f, 420f);
 			Say("DCWinScore Text", dailyWin, "", null, 0f, 0f);
 			Waiting(Say("DCBestTime Text", dailyWin, "new best time", dogText.NewBestTime, 0f, -100f));
 			Press("DailyRestart Button", dailyWin, "replay", dogText.Replay, -200f, -400f, () => levelManager.RestartDaily());
@@ -626,7 +630,7 @@ namespace Player
 
 			var lose = Page("Lose Page", pages);
 			Say("Lose Title", lose, "failure", dogText.Failure, 0f, 420f, true, true);
-			Words("LoseLevelNum Text", lose, "", null, 0f, 350f).gameObject.Add<dogFlyingText>().onUIPage = true;
+			Say("LoseLevelNum Text", lose, "", null, 0f, 350f);
 			Waiting(Say("MoreLose Text", lose, "", null, 0f, 100f));
 			Press("Lose Restart Button", lose, "restart level", dogText.RestartLevel, -200f, -300f, () => levelManager.RestartLevel(true));
 			Press("Lose Back to Main Button", lose, "main menu", dogText.MainMenu, 200f, -300f, () => _ui.BackToMain());
@@ -641,7 +645,7 @@ namespace Player
 
 			var pause = Page("Pause Page", pages);
 			Say("Pause Title", pause, "game paused", dogText.GamePaused, 0f, 420f, true, true);
-			Words("PauseLevelNum Text", pause, "", null, 0f, 350f).gameObject.Add<dogFlyingText>().onUIPage = true;
+			Say("PauseLevelNum Text", pause, "", null, 0f, 350f);
 			Press("Pause Resume Button", pause, "resume", dogText.Resume, -200f, -300f, () => _game.PauseGame());
 			Press("Pause Back to Main Button", pause, "main menu", null, 200f, -300f, () => _ui.BackToMain(), "Pause Back Text");
 			Press("Pause Resume Button2", pause, "resume", dogText.Resume, -300f, -300f, () => _game.PauseGame());

@@ -25,6 +25,9 @@ namespace Player
 			list.pointParticlePrefab = Prefab(WithMesh("PointParticle", mats.blueDotPart_mat).Add<dogPointParticle>().gameObject);
 			list.particleBurstPrefab = Prefab(Obj("ParticleBurst").Add<dogParticleBurst>().gameObject);
 			list.burstParticlePrefab = Prefab(WithMesh("BurstParticle", mats.blueDotPart_mat).Add<dogPointParticle>().gameObject);
+			var hourglass = WithMesh("Item_hourglass", mats.white_mat);
+			hourglass.Body(RigidbodyType2D.Kinematic);
+			list.itemHourglassPrefab = Prefab(hourglass.Add<dogItem>().gameObject);
 			list.redBlue_iconPrefab = Icon("Icon_redBlue", mats);
 			list.circle_iconPrefab = Icon("Icon_circle", mats);
 			list.frozenBorderPrefab = Plain("Dot_frozenBorder", mats.white_mat);
@@ -63,6 +66,7 @@ namespace Player
 			Obj("Dot_timer", render.transform, 0f, 0f, -0.2f).Line(mats.genericLine_mat).enabled = false;
 			Obj("Dot_shadow", dot.transform, 0f, 0f, 0.5f).Mesh(mats.shadow_mat);
 			var stuck = Obj("StuckCollider", dot.transform);
+			stuck.layer = 12;
 			stuck.Circle(1f).enabled = false;
 			stuck.Add<dogDotColliderDummy>().parentDot = dot.transform;
 			var center = Obj("Dot_centerTrigger", dot.transform);
