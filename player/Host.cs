@@ -247,6 +247,10 @@ namespace Player
 				if (!string.IsNullOrEmpty(ui.currentSettingsPage)) sb.Append(", settings page \"" + ui.currentSettingsPage + "\"");
 				if (!string.IsNullOrEmpty(ui.currentUnlockPage)) sb.Append(", unlock page \"" + ui.currentUnlockPage + "\"");
 				sb.Append(", phase \"" + dogGamePhases.gamePhase + "\"");
+				var colors = ui.GetComponent<dogColorManager>();
+				sb.Append(", palette " + PaletteOf(colors, 0, ui.GetComponent<dogGameScript>().cam.backgroundColor));
+				if (ui.currentPage == "Color Unlock")
+					sb.Append(" (preview of " + PaletteOf(colors, 2, GameObject.Find("PaletteExample_blue").GetComponent<Renderer>().material.color) + ")");
 			}
 			sb.Append('\n');
 			var game = Find<dogGameScript>();
@@ -254,7 +258,8 @@ namespace Player
 			{
 				dogLevels level = game.levelManager.currentLevel;
 				sb.AppendFormat(Inv, "level {0}{1}: countdown {2:0.0} of {3:0}, points {4:0}/{5:0}{6}{7}{8}\n", level.levelNum,
-					level.tutorial ? " (tutorial)" : game.dailyLevelManager.inDailyLevel ? " (daily " + game.dailyLevelManager.dailyLevelNum + " of 5)" : "",
+					level.tutorial ? " (tutorial)" : game.dailyLevelManager.inDailyLevel ? string.Format(Inv, " (daily {0} of 5, total time {1:0.0} of {2:0})", game.dailyLevelManager.dailyLevelNum,
+					game.dailyLevelManager.currentTime, game.dailyLevelManager.totalTime) : "",
 					level.countDown, level.levelStartScore, game.points, game.maxPoints,
 					game.gamePaused ? ", paused" : "", game.win ? ", won" : "", game.lose ? ", lost" : "");
 				Vector3 pp = game.player.transform.position;
@@ -265,6 +270,8 @@ namespace Player
 			}
 			var texts = Visible<Text>().Where(t => t.text.Trim().Length > 0 && t.color.a > 0.05f).ToList();
 			if (texts.Count > 0) sb.Append("texts:\n" + string.Concat(texts.Select(t => "  " + t.name + ": " + t.text.Replace("\n", " | ") + "\n")));
+			int stars = Visible<dogScoreStar>().Count();
+			if (stars > 0) sb.Append("stars: " + stars + "\n");
 			var buttons = Visible<Button>().Where(Clickable).Select(b => b.name).ToList();
 			if (buttons.Count > 0) sb.Append("buttons: " + string.Join(", ", buttons) + "\n");
 			var taps = Visible<Collider2D>().Where(c => c.enabled && Tappable(c.name) && c.GetComponentsInChildren<Renderer>().Any(r => r.enabled))
@@ -276,6 +283,13 @@ namespace Player
 			string errors = Errors();
 			if (errors.Length > 0) sb.Append(errors + "\n");
 			return sb.ToString().TrimEnd('\n');
+		}
+
+		// which of the nine palettes holds this colour in this role (0 background, 2 blue)
+		static int PaletteOf(dogColorManager colors, int role, Color c)
+		{
+			for (int n = 1; n <= 9; n++) if (colors.GrabColorPalette(n)[role] == c) return n;
+			return 0;
 		}
 
 		static bool Tappable(string name)

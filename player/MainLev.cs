@@ -612,9 +612,9 @@ namespace Player
 			Press("Win Back to Main Button", win, "main menu", dogText.MainMenu, -300f, -400f, () => _ui.BackToMain());
 
 			var dailyWin = Page("Daily Win Page", pages);
-			Words("DCWinLevelNum Text", dailyWin, "the daily", null, 0f, 420f).gameObject.Add<dogFlyingText>().onUIPage = true;
+			Say("DCWinLevelNum Text", dailyWin, "the daily", null, 0f, 420f);
 			Say("DCWinScore Text", dailyWin, "", null, 0f, 0f);
-			Say("DCBestTime Text", dailyWin, "new best time", dogText.NewBestTime, 0f, -100f, false);
+			Say("DCBestTime Text", dailyWin, "new best time", dogText.NewBestTime, 0f, -100f);
 			Press("DailyRestart Button", dailyWin, "replay", dogText.Replay, -200f, -400f, () => levelManager.RestartDaily());
 			Press("DailyBack to Main Button", dailyWin, "main menu", dogText.MainMenu, 200f, -400f, () => _ui.BackToMain());
 
