@@ -254,6 +254,10 @@ namespace Player
 				sb.Append(", controls " + (input.keyboardControls ? "keyboard" : input.mouseControls ? "mouse" : input.touchControls ? "touch" : "tilt"));
 				if (game.soundManager.muteMusic) sb.Append(", music muted");
 				if (game.soundManager.mute) sb.Append(", effects muted");
+				var colors = ui.GetComponent<dogColorManager>();
+				sb.Append(", palette " + PaletteOf(colors, 0, ui.GetComponent<dogGameScript>().cam.backgroundColor));
+				if (ui.currentPage == "Color Unlock")
+					sb.Append(" (preview of " + PaletteOf(colors, 2, GameObject.Find("PaletteExample_blue").GetComponent<Renderer>().material.color) + ")");
 			}
 			if (!Cursor.visible) sb.Append(", cursor hidden");
 			sb.Append('\n');
@@ -261,7 +265,8 @@ namespace Player
 			{
 				dogLevels level = game.levelManager.currentLevel;
 				sb.AppendFormat(Inv, "level {0}{1}: countdown {2:0.0} of {3:0}, points {4:0}/{5:0}{6}{7}{8}\n", level.levelNum,
-					level.tutorial ? " (tutorial)" : game.dailyLevelManager.inDailyLevel ? " (daily " + game.dailyLevelManager.dailyLevelNum + " of 5)" : "",
+					level.tutorial ? " (tutorial)" : game.dailyLevelManager.inDailyLevel ? string.Format(Inv, " (daily {0} of 5, total time {1:0.0} of {2:0})", game.dailyLevelManager.dailyLevelNum,
+					game.dailyLevelManager.currentTime, game.dailyLevelManager.totalTime) : "",
 					level.countDown, level.levelStartScore, game.points, game.maxPoints,
 					game.gamePaused ? ", paused" : "", game.win ? ", won" : "", game.lose ? ", lost" : "");
 				Vector3 pp = game.player.transform.position;
@@ -298,6 +303,13 @@ namespace Player
 			string errors = Errors();
 			if (errors.Length > 0) sb.Append(errors + "\n");
 			return sb.ToString().TrimEnd('\n');
+		}
+
+		// which of the nine palettes holds this colour in this role (0 background, 2 blue)
+		static int PaletteOf(dogColorManager colors, int role, Color c)
+		{
+			for (int n = 1; n <= 9; n++) if (colors.GrabColorPalette(n)[role] == c) return n;
+			return 0;
 		}
 
 		static bool Tappable(string name)
