@@ -255,7 +255,7 @@ namespace Player
 				if (game.soundManager.muteMusic) sb.Append(", music muted");
 				if (game.soundManager.mute) sb.Append(", effects muted");
 				var colors = ui.GetComponent<dogColorManager>();
-				sb.Append(", palette " + PaletteOf(colors, 0, ui.GetComponent<dogGameScript>().cam.backgroundColor));
+				sb.Append(", palette " + PaletteOf(colors, 0, game.cam.backgroundColor));
 				if (ui.currentPage == "Color Unlock")
 					sb.Append(" (preview of " + PaletteOf(colors, 2, GameObject.Find("PaletteExample_blue").GetComponent<Renderer>().material.color) + ")");
 			}
