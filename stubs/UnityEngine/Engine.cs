@@ -213,7 +213,7 @@ namespace UnityEngine
 				{
 					if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) continue;
 					if (!engineType && (!f.IsPublic || !Serialized(f.FieldType))) continue;
-					f.SetValue(to, CloneValue(f.GetValue(from), map, engineType));
+					f.SetValue(to, CloneValue(f.GetValue(from), map));
 				}
 			}
 		}
@@ -242,28 +242,28 @@ namespace UnityEngine
 				|| t.Assembly == typeof(Object).Assembly || (t.IsSerializable && !t.IsGenericType);
 		}
 
-		static object CloneValue(object v, Dictionary<Object, Object> map, bool engineType)
+		static object CloneValue(object v, Dictionary<Object, Object> map)
 		{
 			if (v == null || v is string || v.GetType().IsPrimitive || v.GetType().IsEnum) return v;
 			if (v is Object o) return map.TryGetValue(o, out Object mapped) ? mapped : o;
 			if (v is Array a)
 			{
 				var na = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
-				for (int i = 0; i < a.Length; i++) na.SetValue(CloneValue(a.GetValue(i), map, engineType), i);
+				for (int i = 0; i < a.Length; i++) na.SetValue(CloneValue(a.GetValue(i), map), i);
 				return na;
 			}
 			Type type = v.GetType();
 			if (v is IList list && type.IsGenericType)
 			{
 				var nl = (IList)Activator.CreateInstance(type);
-				foreach (var item in list) nl.Add(CloneValue(item, map, engineType));
+				foreach (var item in list) nl.Add(CloneValue(item, map));
 				return nl;
 			}
 			if (!type.IsValueType && type.IsSerializable && type.Assembly != typeof(Object).Assembly)
 			{
 				object copy = Activator.CreateInstance(type, true);
 				foreach (var f in type.GetFields(All))
-					if (!f.IsInitOnly && !f.IsNotSerialized) f.SetValue(copy, CloneValue(f.GetValue(v), map, engineType));
+					if (!f.IsInitOnly && !f.IsNotSerialized) f.SetValue(copy, CloneValue(f.GetValue(v), map));
 				return copy;
 			}
 			return v;
