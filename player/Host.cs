@@ -185,6 +185,7 @@ namespace Player
 						said = TapObject(rest);
 						break;
 					case "click": said = Click(rest); break;
+					case "rightclick": Input.mouse[1] = Input.mouseDown[1] = true; Wait(0.1f); Input.mouse[1] = false; break;
 					case "show": return Show();
 					case "prefs": return Prefs();
 					case "quit": Application.quit = true; break;
@@ -260,6 +261,7 @@ namespace Player
 					sb.Append(" (preview of " + PaletteOf(colors, 2, GameObject.Find("PaletteExample_blue").GetComponent<Renderer>().material.color) + ")");
 			}
 			if (!Cursor.visible) sb.Append(", cursor hidden");
+			if (Shown("Orientation Page")?.GetComponent<Canvas>().enabled == true) sb.Append(", \"Orientation Page\" (hold the device upright)");
 			sb.Append('\n');
 			if (game != null && game.levelManager.currentLevel != null)
 			{

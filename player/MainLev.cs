@@ -588,7 +588,7 @@ namespace Player
 				var button = Press("Palette" + n + " Button", palettes, "", null, -400f + 400f * ((n - 1) % 3), 250f - 250f * ((n - 1) / 3),
 					() => _game.ChangeToPalette(palette), "Palette Name " + n);
 				button.transform.Find("Palette Name " + n).gameObject.Add<dogColorPaletteName>().paletteNum = n;
-				Txt("StarGoal", button.transform, "", _body, 0f, -60f, 20);
+				Say("StarGoal", button.transform, "", null, 0f, -60f).GetComponent<Text>().fontSize = 20;
 				Obj("Palette Star", button.transform, 0f, -60f).Mesh(_mats.sixPointStar_mat).gameObject.Add<dogPalettePageStar>();
 				for (int block = 1; block <= 3; block++)
 				{

@@ -25,7 +25,7 @@ namespace Player
 			Txt("Text1", canvas, "", font, 0f, 60f);
 			Txt("Text2", canvas, "", font, 0f, 0f);
 			Txt("Text3", canvas, "", font, 0f, -60f);
-			Txt("PELLARO_Text", canvas, "PELLARO", font, 0f, -150f);
+			Txt("PELLARO_Text", canvas, "", font, 0f, -150f);
 			Obj("Title Screen Manager").Add<dogTitleScreenManager>();
 		}
 

@@ -63,7 +63,7 @@ public class dogAccelInputDummy : MonoBehaviour {
 		if(_inputManager.mouseControls){
 			// _mouseOn keeps the drag alive after the button is released, so it ends only when the
 			// right button is pressed or the game is no longer in play.
-			if(Input.GetMouseButton(0) || _mouseOn){
+			if(Input.GetMouseButton(0) || _mouseOn && !Input.GetMouseButton(1)){
 
 				if(_theGame.inGame){
 

@@ -1013,7 +1013,7 @@ public class dogUIManager : MonoBehaviour {
     public void ReportCheevoIOS(string cheevoID, float progress) {
         Debug.Log("Reporting " + cheevoID);
         Social.ReportProgress(cheevoID, progress, (bool success) => {
-            Debug.Log(success ? "Reported" + cheevoID + " successfully" : "Failed to report " + cheevoID);
+            Debug.Log(success ? "Reported " + cheevoID + " successfully" : "Failed to report " + cheevoID);
         });
     }
     public void TestCheevos() {

@@ -44,6 +44,33 @@ public class LevelTests
 		Play.NoErrors(host);
 	}
 
+	// in mouse controls a drag goes on after the left button is up, until the right button
+	[Fact]
+	public void AMouseDragKeepsThePlayerGoingUntilTheRightButton()
+	{
+		var host = Play.Start("MainLev", false, false, Play.Int("Language Selected", 1), Play.Float("Neutral Y", 0f), Play.Int("PlayerIsOnLevel", 1));
+		host.Wait(2.5f);
+		host.Command("click LevelSelect Button");
+		host.Wait(1.5f);
+		host.Command("click Yes Button");
+		host.Wait(2f);
+		host.Command("click Mouse Button");
+		host.Command("click Controls Close Button");
+		host.Wait(3f);
+		host.Command("tap LevelSelectDot(Clone)");
+		host.Wait(3f);
+		Transform player = Host.Find<dogGameScript>().player.transform;
+		host.Command("drag 960 540 970 545 0.2");
+		Vector3 released = player.position;
+		host.Wait(0.5f);
+		Assert.True(player.position.x > released.x + 0.5f);
+		host.Command("rightclick");
+		Vector3 stopped = player.position;
+		host.Wait(1f);
+		Assert.True((player.position - stopped).magnitude < 0.2f);
+		Play.NoErrors(host);
+	}
+
 	[Fact]
 	public void RunningOutOfTimeLosesTheLevel()
 	{

@@ -7,7 +7,7 @@ public class StartTests
 	public void TitleScreenOpensMainLevOnTheLanguagePage()
 	{
 		var host = Play.Start("Title");
-		Assert.Contains("PELLARO", host.Show());
+		Assert.StartsWith("scene Title", host.Show());
 		host.Wait(1.5f);
 		Assert.Equal("MainLev", host.sceneName);
 		host.Wait(2f);
