@@ -172,7 +172,8 @@ namespace Player
 				("Blue basic seekerLocker", 20f, -10f, 1f), ("Red basic", 14f, 12f, 1f)));
 		}
 
-		// dots change colour crossing the dashed line between one pair of blocks, and bounce off the wall line of another
+		// dots change colour crossing the dashed line between one pair of blocks, and bounce off the wall line of another;
+		// a blue turned red is lost, so the level ends early when the blue left can no longer reach the goal
 		static Transform PushableBlock()
 		{
 			var layout = Layout("Pushable Block", ("Blue basic", 0f, 8f, 0f), ("Blue basic", 18f, 6f, 0f), ("Red basic", 8f, -6f, 1f),
@@ -183,6 +184,7 @@ namespace Player
 			var wall = Block(layout, 20f, -12f, false);
 			wall.master = wall.mobileWall = wall.blueSwitcher = true;
 			wall.otherBlock = Block(layout, 20f, -4f, false).transform;
+			layout.notEnoughBluePossible = layout.noBlueSwitching = true;
 			return Done(layout);
 		}
 

@@ -87,8 +87,8 @@ namespace Player
 			_game.stickyDotContactDelay = 1f;
 			_game.stuckThrowAway = 10f;
 			_game.dotVelocityCap = 20f;
-			_game.linePathGravity = 40f;
-			_game.circlePathGravity = 40f;
+			_game.linePathGravity = 300f;
+			_game.circlePathGravity = 300f;
 			_game.playerThreshold = 5f;
 			_game.playerThresholdMinMax = new[] { 2.5f, 9f };
 			_game.playerThresholdHealRate = 1f;

@@ -83,6 +83,30 @@ public class LevelTests
 		Assert.Equal(0f, PlayerPrefs.GetFloat("BestScore Level45"));
 	}
 
+	// level 13's blocks join a line that turns blue dots red; a blue pushed across it leaves too little blue to win
+	[Fact]
+	public void PushingABlueAcrossTheColorLineEndsTheLevelForWantOfBlue()
+	{
+		UnityEngine.Random.seed = 8;
+		var host = StartLevel(13, 0f, Play.Int("PlayerIsOnLevel", 80));
+		var game = Host.Find<dogGameScript>();
+		dogDot blue = game.allDots.First(d => d.transform.position.x > 15f && d.name.Contains("Blue"));
+		dogBlockPushable block = game.levelManager.currentLevel.GetComponentsInChildren<dogBlockPushable>()[0];
+		for (int f = 0; f < 420 && !game.lose && blue.name.Contains("Blue"); f++)
+		{
+			Vector3 a = block.transform.position, b = block.otherBlock.position, n = Vector3.Cross(b - a, Vector3.forward).normalized;
+			Vector3 goal = (a + b) / 2f - n * (n.y > 0f ? 4f : -4f), bp = blue.transform.position, pp = game.player.transform.position;
+			Vector3 behind = bp + (bp - goal).normalized * 2.5f;
+			Vector3 to = f < 180 ? new Vector3(25f, 15f) - pp : (pp - behind).magnitude > 1.5f ? behind - pp : goal - pp;
+			Vector3 tilt = Vector3.ClampMagnitude(to / (f < 180 ? 4f : 3f), 0.5f);
+			host.Command(FormattableString.Invariant($"tilt {tilt.x} {tilt.y} -1"));
+		}
+		host.Wait(2f);
+		string screen = host.Show();
+		Assert.Contains("page \"Lose Page\"", screen);
+		Assert.Contains("MoreLose Text: you need more blue", screen);
+	}
+
 	// stars at 25, 40 and 50 s left for level 1; a best time is kept only when beaten; progress never moves back
 	[Fact]
 	public void WinsRateStarsKeepTheBestTimeAndNeverMoveProgressBack()
