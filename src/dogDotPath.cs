@@ -276,7 +276,7 @@ public class dogDotPath : MonoBehaviour {
 		// Near the PosDummy2 end, forward motion is stopped and the dot is snapped onto that end.
 		// The 0.99 margin triggers this just before the full length.
 		if (fromLineSide1.magnitude >= _lineHelper.localScale.x * 0.99f) {
-			if (forceMagnitude > 0f || angleFromLine == 0f) {
+			if (forceMagnitude > 0f || angleFromLine == 0f && parentDot.rigidBod2D.velocity != Vector2.zero) {
 				parentDot.rigidBod2D.velocity *= 0f;
 				repForce = Vector3.zero;
 				_repulsion = Vector3.zero;

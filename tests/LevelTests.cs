@@ -83,6 +83,20 @@ public class LevelTests
 		Assert.Equal(0f, PlayerPrefs.GetFloat("BestScore Level45"));
 	}
 
+	// a dot on a line track runs along it with the tilt, and back from the far end when the tilt turns
+	[Fact]
+	public void TiltCarriesAPathDotAlongItsLineAndBack()
+	{
+		var host = StartLevel(17, 0f, Play.Int("PlayerIsOnLevel", 80));
+		dogDot dot = Host.Find<dogGameScript>().allDots.First(d => d.onPath && d.name.Contains("Blue"));
+		host.Command("tilt 0.5 0 -1");
+		host.Wait(5f);
+		Assert.True(dot.transform.position.x > 5.5f);
+		host.Command("tilt -0.5 0 -1");
+		host.Wait(2f);
+		Assert.True(dot.transform.position.x < 4f);
+	}
+
 	// level 13's blocks join a line that turns blue dots red; a blue pushed across it leaves too little blue to win
 	[Fact]
 	public void PushingABlueAcrossTheColorLineEndsTheLevelForWantOfBlue()
