@@ -122,15 +122,13 @@ namespace Player
 			Input.touchList = new Touch[0];
 		}
 
-		// a finger lands on a frame after which a physics step comes, so the finger follower's trigger sees it
+		// a press for one frame, then two frames, so a physics step comes for the finger follower's trigger
 		public void Tap(Vector2 at)
 		{
-			float c = _fixedClock + FrameTime;
-			while (c >= FixedStep - 1e-5f) c -= FixedStep;
-			if (c + FrameTime < FixedStep - 1e-5f) Frame();
 			Press(at, true);
 			Frame();
 			Release();
+			Frame();
 			Frame();
 		}
 

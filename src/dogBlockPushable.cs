@@ -113,6 +113,12 @@ public class dogBlockPushable : MonoBehaviour {
           _rends[0].material = _theGame.matList.dashedLine_mat;
 
           _lineRends[0].SetColors(_defaultColors[0], _defaultColors[0]);
+        } else if (greySwitcher)
+        {
+          if (!iconOverride) { MakeCircleIcon(); }
+
+          _rends[0].material = _theGame.matList.dashedLine_mat;
+          _lineRends[0].SetColors(_defaultColors[0], _defaultColors[0]);
         }
 
         // The dashed trigger goes on layer 17 so dots hit it as a trigger, not as a solid wall.

@@ -56,7 +56,7 @@ public class dogBlockWallLine : MonoBehaviour {
     // bam.collider is the other object in the contact, not this line.
     Vector2 direction = bam.contacts[0].point - (Vector2)bam.collider.transform.position;
     float xForce = bam.relativeVelocity.magnitude;
-    blocks[1].rigidbod2D.AddRelativeForce(direction * xForce * forceMultiplier);
+    blocks[1].rigidbod2D.AddForce(direction * xForce * forceMultiplier);
   }
 
   void SpawnLineEffect()

@@ -1778,7 +1778,7 @@ public class dogDot : MonoBehaviour
 			} else if (hit.collider.name.Contains ("glass")) {
 				// The cooldown stops a freshly unfrozen glass dot from shattering in the same
 				// contact.
-				if (glassBreakCooldown <= 0f) {
+				if (hit.collider.GetComponent<dogDot> ().glassBreakCooldown <= 0f) {
 					_theGame.player.DotContactThrowback (hit.collider, false);
 					hit.collider.GetComponent<dogDot> ().BreakGlass ();
 				}

@@ -303,9 +303,8 @@ public class dogDotPath : MonoBehaviour {
 	void CircleUpdate () {
 		
 		float inputMag = _theInput.accelInput.magnitude;
-		// The dead zone here is compared against the raw magnitude, unlike the scaled threshold
-		// used on lines.
-		if (inputMag < _tiltDeadZone) {
+		// The dead zone is scaled to the 0-100 input, as on lines.
+		if (inputMag < 100f * _tiltDeadZone) {
 			inputMag = 0f;
 		}
 

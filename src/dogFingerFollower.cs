@@ -20,6 +20,7 @@ public class dogFingerFollower : MonoBehaviour
 	private Transform _grabbedItem;
 
 	public float disableClock;
+	private bool _physicsSawTap;
 
 	// Use this for initialization
 	void Start ()
@@ -42,20 +43,27 @@ public class dogFingerFollower : MonoBehaviour
 			disableClock = 0;
 		}
 
-		// Placed at the tap only in the frame the press starts; the next frame sends it back, so
-		// each tap fires the trigger once.
+		// Placed at the tap only in the frame the press starts; it goes back once a physics step
+		// has seen it there, so each tap fires the trigger once.
 		if (Input.GetMouseButtonDown(0) && disableClock == 0)
 		{
 			_mousePos = _theGame.cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 1));
 			transform.position = _mousePos;
+			_physicsSawTap = false;
 		}
-		else
+		else if (_physicsSawTap)
 		{
 			if (transform.position != _restPos)
 			{
 				transform.position = _restPos;
 			}
 		}
+	}
+
+	// Runs just before each physics step, which then sees the finger where the last tap put it.
+	void FixedUpdate ()
+	{
+		_physicsSawTap = true;
 	}
 
 	void OnTriggerEnter2D(Collider2D thing)

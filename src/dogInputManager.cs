@@ -204,7 +204,7 @@ public class dogInputManager : MonoBehaviour
 
         lastAccel = accelInput;
 
-        _shakeMonitor = Mathf.Lerp(_shakeMonitor, 0, shakeMonitorDecaySpd * Time.fixedDeltaTime);
+        _shakeMonitor = Mathf.Lerp(_shakeMonitor, 0, (touchControls ? touchShakeMonitorDecaySpd : shakeMonitorDecaySpd) * Time.fixedDeltaTime);
 
         accelInput *= 100f;
 

@@ -161,7 +161,7 @@ public class dogLineEffects : MonoBehaviour
         lineRend.SetWidth(lineWidth, lineWidth);
 
         // The mirroring here is the reverse of MakeCircle: a non-negative sweep flips Y.
-        if (maxCircles >= 0)
+        if (currentTheta >= 0)
         {               
             lineRend.transform.localScale = new Vector3(1, -1, 1) * startRadius;
         }

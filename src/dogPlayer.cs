@@ -241,6 +241,7 @@ public class dogPlayer : MonoBehaviour {
 	/// </summary>
 	void UpdateShadow(){
 
+		if (!_shadow.gameObject.activeSelf) _shadow.gameObject.SetActive(true);
 		_shadowRend.enabled = _playerRend.enabled;
 		_shadow.position = transform.position + _theGame.shadowLength;
 		_shadow.rotation = transform.rotation;

@@ -33,8 +33,12 @@ public class LevelSelectTests
 		Assert.Contains("requires      20", screen);
 		Assert.Contains("LevelSelectDot(Clone) 17 (locked)", screen);
 		Assert.Contains("LevelBundle LockIcon", screen);
-		host.Command("tap LevelSelectDot(Clone)");
-		Assert.Contains("level dot locked", host.Show());
+		for (int phase = 0; phase < 6; phase++) // a tap lands at each of the six frames between physics steps
+		{
+			host.Command("tap LevelSelectDot(Clone)");
+			host.Wait(4 * Host.FrameTime);
+		}
+		Assert.Contains("level dot locked x6", host.Show());
 		Assert.Null(Host.Find<dogGameScript>().levelManager.currentLevel);
 
 		host = Play.ToMain(false, Progress.Append(Play.Int("Enable Star Requirements", 1)).ToArray());

@@ -121,6 +121,22 @@ public class LevelTests
 		Assert.Contains("MoreLose Text: you need more blue", screen);
 	}
 
+	// a dashed pair set to turn dots grey sets up its icons like the other colours
+	[Fact]
+	public void AGreyDashedSwitcherSetsUpItsIcons()
+	{
+		var host = Play.Start("MainLev", false, false, Play.Int("Language Selected", 1), Play.Float("Neutral Y", 0f), Play.Int("PlayerIsOnLevel", 80));
+		var manager = Host.Find<dogLevelManager>();
+		dogBlockPushable dashed = manager.levelPrefabList.levelIntroColorSwitcher.GetComponentsInChildren<dogBlockPushable>().First(b => b.dashedLine);
+		dashed.redBlueSwitcher = false;
+		dashed.greySwitcher = true;
+		manager.StartLevelX(13);
+		host.Wait(2f);
+		Play.NoErrors(host);
+		dashed = manager.currentLevel.GetComponentsInChildren<dogBlockPushable>().First(b => b.dashedLine);
+		Assert.Equal(Host.Find<dogGameScript>().matList.greyDot_mat, dashed.iconRends[1].sharedMaterial);
+	}
+
 	// stars at 25, 40 and 50 s left for level 1; a best time is kept only when beaten; progress never moves back
 	[Fact]
 	public void WinsRateStarsKeepTheBestTimeAndNeverMoveProgressBack()
