@@ -551,8 +551,7 @@ namespace Player
 			for (int row = 0; row < 14; row++)
 				for (int col = 0; col < 3; col++)
 				{
-					float nudge = row + col == 0 ? 0f : 0.1f; // dogUIStar truncates its grid place, so the others sit just past theirs
-					var star = Obj(row == 0 && col == 0 ? "SixPointStar" : "Stats Star " + row + "-" + col, starsText.transform, col * 1.3f + nudge, -row * 1.87f - nudge);
+					var star = Obj(row == 0 && col == 0 ? "SixPointStar" : "Stats Star " + row + "-" + col, starsText.transform, col * 1.3f, -row * 1.87f);
 					star.Mesh(_mats.sixPointStar_mat);
 					star.Add<dogUIStar>();
 				}

@@ -68,12 +68,12 @@ public class dogDailyLevel : MonoBehaviour {
 			}
 
 
-			// A duplicate is bumped by one; the bumped number may still match an earlier entry or
-			// fall outside the valid levels.
+			// A duplicate is drawn again.
 			for(int jj = 0; jj < ii; jj++){
 				if(todaysLevels[ii] == todaysLevels[jj]){
-					todaysLevels[ii]++;
+					ii--;
 					Debug.Log("Found Dup");
+					break;
 				}
 			}
 		}
@@ -123,7 +123,7 @@ public class dogDailyLevel : MonoBehaviour {
 						for(int ii = 0; ii < achievements.Length; ii++){
 							
 							Debug.Log(achievements[ii].id);
-							if(achievements[ii].id == "eta_one_star"){
+							if(achievements[ii].id == "thirty_days"){
 								
 								float n = (PlayerPrefs.GetInt(numOfDailiesPrefRef)) * 3f;
 								Debug.Log("Number of dailies (local) converted to: " + n.ToString());

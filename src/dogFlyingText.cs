@@ -239,6 +239,7 @@ public class dogFlyingText : MonoBehaviour {
 			if (_lifeClock <= 0) {
 
 				on = false;
+				used = true;
 				_lifeClock = life;
 			}
 		}

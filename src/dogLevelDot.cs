@@ -80,9 +80,8 @@ public class dogLevelDot : MonoBehaviour {
 			
 			if( _positionClock < 1f ) {
 				_positionClock 							+= Time.deltaTime * _positionClockSpd;
-				// Moves along the dot's direction from radius 12 down to 0 as the curve rises.
-				// This assumes the curve falls back toward 0, so the dot ends near the centre
-				// before snapping to dotPosition.
+				// Moves along the dot's direction out from the centre to radius 12, its slot, as the
+				// curve falls from 1 to 0, then snaps to dotPosition.
 				transform.localPosition 				= dotPosition.normalized * 12f * ( 1 - _theGame.theCurves.textSlideIn.Evaluate( _positionClock ) );
 				
 			} else {
@@ -90,7 +89,7 @@ public class dogLevelDot : MonoBehaviour {
 				_positionClock 							= 1f;
 				transform.localPosition 				= dotPosition;
 				// How to check when 'this' level dot has passed over the bundle levelcircle a certain theta percentage?
-				if(parentBundle.currentTheta/parentBundle.endTheta >= (dotNumOutOfTotalDotsInBundle[0]/( dotNumOutOfTotalDotsInBundle[1] - 1.0f ) ) 
+				if(parentBundle.currentTheta/parentBundle.endTheta >= (dotNumOutOfTotalDotsInBundle[0]/Mathf.Max( dotNumOutOfTotalDotsInBundle[1] - 1.0f, 1f ) ) 
 					&& locked == false )
 				{
 					_levelNumCanvas.enabled 				= true;

@@ -108,7 +108,7 @@ public class dogStatsButton : MonoBehaviour {
 			_icon.position				= _iconStartPos;
 			_icon.localScale			= _startScale;
 			_rend.material.color 		= _defaultColor;
-			_slideInClock				= 0;
+			_slideInClock				= -0.1f;
 		}
 	}
 }

@@ -93,6 +93,7 @@ public class dogTutorialText : MonoBehaviour {
 		_theText.color = _clear;
 		this.enabled = true;
 		used=false;
+		clock=0;
 		fuse = _fuseBuffer;
 		delay = _delayBuffer;
 	}

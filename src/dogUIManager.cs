@@ -1135,6 +1135,7 @@ public class dogUIManager : MonoBehaviour {
 
         // displaying level stars
         levelNum = levelBundler.firstAndLastLevelPerBundle[bundleNum, 0]; // set the stats page to displaying Alpha val
+        _statsTempString = string.Empty; // reset temp string, the stars themselves show the counts
         // A fresh 14-slot array each call; a bundle shown here must have at most 14 levels.
         statsPageStars = new int[14];
         int _starIndexer = 0;
@@ -1164,9 +1165,9 @@ public class dogUIManager : MonoBehaviour {
                 sec2 = _theGame.translationManager.ReturnTranslatedText(dogText.Seconds, _theGame.translationManager.language);
                 break;
         }
-        // Shows the game-wide total, which UpdateBestScores at the top of this method has just
+        // Shows the bundle's total, which UpdateBestScores at the top of this method has just
         // recomputed.
-        _statsBundleTimeText.theText.text = levelBundler.totalGameScore.ToString() + sec2;
+        _statsBundleTimeText.theText.text = levelBundler.bundleScores[bundleNum].ToString() + sec2;
     }
     #endregion
 

@@ -21,10 +21,10 @@ public class dogUIStar : MonoBehaviour {
 		_referenceStar = GameObject.Find("SixPointStar").transform;
 		_theText = transform.parent.GetComponent<dogFlyingText>();
 		// Column spacing is 1.3 and row spacing 1.87 units; e.g. 2.6 right and 1.87 down gives row
-		// 1, column 2. The int cast truncates, so small placement errors round toward zero.
+		// 1, column 2. Rounding to the nearest keeps small placement errors in their place.
 		float whichOne = (transform.position.x - _referenceStar.position.x)/1.3f;
 		float whichTwo = (_referenceStar.position.y - transform.position.y)/1.87f;
-		_whichStar = new int[]{(int)whichTwo,(int)whichOne};
+		_whichStar = new int[]{(int)Mathf.Round(whichTwo),(int)Mathf.Round(whichOne)};
 	}
 	
 	// Update is called once per frame

@@ -26,6 +26,7 @@ public class dogUIText : MonoBehaviour {
 	public int[] substringFrench = new int[2]{99,99};
 	public int[] substringRussian = new int[2]{99,99};
 	Text _textObj;
+	Vector3 _defaultScale;
 	[Header("Scaling Text Translations")]
 	public float scalerChinese = -1;
 	public float scalerKorean = -1;
@@ -55,6 +56,7 @@ public class dogUIText : MonoBehaviour {
 		else if(_textObj.font.name == "CaviarDreams") titleText = true;
 		// Read after Start, so every language resets from the scene's font size.
 		defaultFontSize = _textObj.fontSize;
+		_defaultScale = _textObj.rectTransform.localScale;
 	}
 
 	public void TranslateLanguage(dogWhichLanguage language) {
@@ -62,6 +64,7 @@ public class dogUIText : MonoBehaviour {
 			if(_theGame.translationManager.language != dogWhichLanguage.English) {
 				// Resetting first keeps sizes from one language from carrying into the next.
 				_textObj.fontSize = defaultFontSize; // set to normal, so I can mess it up later!
+				_textObj.rectTransform.localScale = _defaultScale;
 				switch(language) {
 				case dogWhichLanguage.Chinese:
 					if(bodyText == true) _textObj.font = _theGame.translationManager.asianFontBody;
@@ -72,8 +75,7 @@ public class dogUIText : MonoBehaviour {
 						_textObj.text = _theGame.translationManager.ReturnTranslatedText(whichTextToTranslate,language).Substring(substringChinese[0],substringChinese[1]);
 					}
 					else _textObj.text = _theGame.translationManager.ReturnTranslatedText(whichTextToTranslate,language);
-					// Chinese has no font size override, and the scale set here stays until
-					// another language with a scaler sets it again.
+					// Chinese has no font size override.
 					if(scalerChinese != -1) _textObj.rectTransform.localScale = Vector3.one*scalerChinese;
 					// Runs after the text is set, so the translation is fetched but then blanked
 					// for Chinese.
@@ -159,12 +161,13 @@ public class dogUIText : MonoBehaviour {
 			}
 						
 			else {
-				// English path: restores the latin fonts, the default size and the saved text, but
-				// leaves localScale as the last scaler set it.
+				// English path: restores the latin fonts, the default size and scale and the saved
+				// text.
 				if(bodyText == true) _textObj.font = _theGame.translationManager.latinFontBody;
 
 				else if(titleText == true) _textObj.font = _theGame.translationManager.latinFontTitle;
 				_textObj.fontSize = defaultFontSize;
+				_textObj.rectTransform.localScale = _defaultScale;
 				_textObj.text = englishText;
 				_textObj.lineSpacing = 0.95f; // default back
 			}

@@ -27,6 +27,17 @@ public class DailyTests
 		Assert.Equal("Daily Score 2012024", daily.dailyPrefsRef);
 	}
 
+	// after a reinstall, the daily page takes the count back from the achievement that the dailies are reported to
+	[Fact]
+	public void TheDailyPageRestoresTheDailiesCountFromGameCenter()
+	{
+		var host = MainPage();
+		Social.ReportProgress("thirty_days", 45, success => { });
+		host.Command("tap DailyButton");
+		host.Wait(1f);
+		Assert.Equal(15, PlayerPrefs.GetInt("Number of Dailies Played"));
+	}
+
 	[Fact]
 	public void AWonDailyShowsItsWinPageAndSavesOnlyABetterBest()
 	{
