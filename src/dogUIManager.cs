@@ -969,9 +969,9 @@ public class dogUIManager : MonoBehaviour {
         }
         // if all thirty dailies are completed...
         if (_theGame.iOS) {
-            // Progress is a percentage: each daily adds 3.3. For example, 30 dailies gives 99 and
-            // 10 dailies gives 33.
-            ReportCheevoIOS("thirty_days", (PlayerPrefs.GetInt(_theGame.dailyLevelManager.numOfDailiesPrefRef) * 3.3f));
+            // Progress is a percentage: each daily adds 3, as the daily manager reports and reads it
+            // back. For example, 10 dailies gives 30.
+            ReportCheevoIOS("thirty_days", (PlayerPrefs.GetInt(_theGame.dailyLevelManager.numOfDailiesPrefRef) * 3f));
         }
 
         // if player gets really close to the top of the level...

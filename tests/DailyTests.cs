@@ -1,12 +1,13 @@
+using System.Linq;
 using Player;
 using UnityEngine;
 using Xunit;
 
 public class DailyTests
 {
-	static Host MainPage()
+	static Host MainPage(params string[] prefs)
 	{
-		var host = Play.Start("MainLev", false, false, Play.Int("Language Selected", 1), Play.Int("PlayerIsOnLevel", 20), Play.Float("Neutral Y", -1f));
+		var host = Play.Start("MainLev", false, false, new[] { Play.Int("Language Selected", 1), Play.Int("PlayerIsOnLevel", 20), Play.Float("Neutral Y", -1f) }.Concat(prefs).ToArray());
 		host.Wait(3f);
 		host.Command("click LevelSelect Button");
 		host.Wait(1f);
@@ -27,11 +28,17 @@ public class DailyTests
 		Assert.Equal("Daily Score 2012024", daily.dailyPrefsRef);
 	}
 
-	// after a reinstall, the daily page takes the count back from the achievement that the dailies are reported to
+	// the daily page takes the dailies count from the achievement that they are reported to: never more than were played,
+	// and back after a reinstall
 	[Fact]
 	public void TheDailyPageRestoresTheDailiesCountFromGameCenter()
 	{
-		var host = MainPage();
+		var host = MainPage(Play.Int("Number of Dailies Played", 10));
+		host.Command("tap DailyButton");
+		host.Wait(1f);
+		Assert.Equal(10, PlayerPrefs.GetInt("Number of Dailies Played"));
+
+		host = MainPage();
 		Social.ReportProgress("thirty_days", 45, success => { });
 		host.Command("tap DailyButton");
 		host.Wait(1f);
