@@ -291,17 +291,17 @@ public class dogBlockPushable : MonoBehaviour {
   {
     if (thing.name.Contains("center"))
     {
-      dogDot _myDotScript = thing.transform.parent.GetComponent<dogDot>();
-      if (_myDotScript.changingColorCooldown <= 0f)
+      dogDot myDotScript = thing.transform.parent.GetComponent<dogDot>();
+      if (myDotScript.changingColorCooldown <= 0f)
       {
-        _myDotScript.changingColorCooldown = 0.3f;
+        myDotScript.changingColorCooldown = 0.3f;
         if (redBlueSwitcher)
         {
-          if (thing.transform.parent.name.Contains("Red")) {_myDotScript.SwitchToColor("Blue");
-          } else if (thing.transform.parent.name.Contains("Blue")) {_myDotScript.SwitchToColor("Red");}
-        } else if (blueSwitcher && !(thing.transform.parent.name.Contains("Blue"))) {_myDotScript.SwitchToColor("Blue");
-        } else if (redSwitcher && !(thing.transform.parent.name.Contains("Red"))) {_myDotScript.SwitchToColor("Red");
-        } else if (greySwitcher && !(thing.transform.parent.name.Contains("Grey"))) {_myDotScript.SwitchToColor("Grey");}
+          if (thing.transform.parent.name.Contains("Red")) {myDotScript.SwitchToColor("Blue");
+          } else if (thing.transform.parent.name.Contains("Blue")) {myDotScript.SwitchToColor("Red");}
+        } else if (blueSwitcher && !(thing.transform.parent.name.Contains("Blue"))) {myDotScript.SwitchToColor("Blue");
+        } else if (redSwitcher && !(thing.transform.parent.name.Contains("Red"))) {myDotScript.SwitchToColor("Red");
+        } else if (greySwitcher && !(thing.transform.parent.name.Contains("Grey"))) {myDotScript.SwitchToColor("Grey");}
 
 
         // A hit during a running flare restarts it at 0.15 rather than 0, so it skips the dim

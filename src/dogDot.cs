@@ -1132,8 +1132,8 @@ public class dogDot : MonoBehaviour
 			_repulserEffectSpawnClock += _theGame.myTimeDelta;
 		} else {
 			_repulserEffectSpawnClock = 0;
-			Transform dot = Instantiate (_theGame.prefabList.repulserEffect, transform.position + Vector3.back, Quaternion.identity);
-			dot.localScale = transform.localScale * 0.8f;
+			Transform effect = Instantiate (_theGame.prefabList.repulserEffect, transform.position + Vector3.back, Quaternion.identity);
+			effect.localScale = transform.localScale * 0.8f;
 		}
 	}
 
@@ -1314,7 +1314,7 @@ public class dogDot : MonoBehaviour
 		float dot = velocNorm.x * targetVec.x + velocNorm.y * targetVec.y;
 		float det = velocNorm.x * targetVec.y - velocNorm.y * targetVec.x;
 
-		float angle2 = Mathf.Atan2(det, dot);
+		float signedAngle = Mathf.Atan2(det, dot);
 
 		// Within 5 degrees the heading is left alone, so the seeker does not jitter around the
 		// exact line.
@@ -1324,7 +1324,7 @@ public class dogDot : MonoBehaviour
 				rotSpd = 120f;
 
 
-			if (angle2 > 0)
+			if (signedAngle > 0)
 				rigidBod2D.velocity = rigidBod2D.velocity.Rotate (rotSpd * _theGame.myTimeDelta);
 			else
 				rigidBod2D.velocity = rigidBod2D.velocity.Rotate (-rotSpd * _theGame.myTimeDelta);

@@ -264,9 +264,9 @@ public class dogDotPath : MonoBehaviour {
 		float forceMagnitude = (((90f - angle) / 90f) * _gravity * _theGame.myTimeDelta);
 
 		//stoping the dot when it gets attempted to be moved bc the game is paused
-		float _lineMovePauseReducer = 1f;
+		float lineMovePauseReducer = 1f;
 		if (_theGame.gamePaused == true) {
-			_lineMovePauseReducer = 0f;
+			lineMovePauseReducer = 0f;
 		}
 
 		//Keepin it in line
@@ -296,7 +296,7 @@ public class dogDotPath : MonoBehaviour {
 		}
 
 		//finally we add the force 
-		parentDot.rigidBod2D.AddForce ((forceMagnitude + repForce.magnitude * repForceSign) * _lineMovePauseReducer * _axis);
+		parentDot.rigidBod2D.AddForce ((forceMagnitude + repForce.magnitude * repForceSign) * lineMovePauseReducer * _axis);
  	}
 
 

@@ -267,7 +267,7 @@ public class dogFlyingButton : MonoBehaviour {
 
 			clock -= fadeSpd * Time.deltaTime;
 
-			float _inverser = 1f - clock;
+			float inverser = 1f - clock;
 
 			if (hasText) {
 
@@ -276,7 +276,7 @@ public class dogFlyingButton : MonoBehaviour {
 						_textDefaultColor,
 						_textClearColor,
 						_theGame.theCurves.basicFadeInOut.Evaluate(
-							_inverser
+							inverser
 						)
 					);
 			}
@@ -286,7 +286,7 @@ public class dogFlyingButton : MonoBehaviour {
 					_buttonDefaultColor,
 					_buttonClearColor,
 					_theGame.theCurves.basicFadeInOut.Evaluate(
-						_inverser
+						inverser
 					)
 				);
 

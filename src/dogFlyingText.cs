@@ -202,14 +202,14 @@ public class dogFlyingText : MonoBehaviour {
 
 			_clock -= fadeSpd * Time.deltaTime;
 
-			float _inverser = 1f - _clock;
+			float inverser = 1f - _clock;
 
 			theText.color = 
 				Color.Lerp(
 					defaultColor,
 					clearColor,
 					_theGame.theCurves.basicFadeInOut.Evaluate(
-						_inverser
+						inverser
 					)
 				);
 

@@ -87,12 +87,12 @@ public class dogLevelBundle : MonoBehaviour {
 		offScreenPosition = Vector3.right * 40f;
 
 		// Check if User turned off star lock option. If not, default to on.
-		int num = PlayerPrefs.GetInt("Enable Star Requirements");
-		if( num == 0 || num == 2) {
+		int starRequirements = PlayerPrefs.GetInt("Enable Star Requirements");
+		if( starRequirements == 0 || starRequirements == 2) {
 			PlayerPrefs.SetInt("Enable Star Requirements", 2);
 			enableStarRequirements = true;
 		}
-		else if(num == 1) {
+		else if(starRequirements == 1) {
 			enableStarRequirements = false;
 		}
 	}

@@ -1238,7 +1238,7 @@ void LevelBasicRedBlueCloud()
     for(int i = 0; i < 6; i++) {
         SpawnDot("Blue basic", RandomSpawning(_theGame.playerSafetyStartBuffer), 500);
     }
-    for (int i1 = 0; i1 < 5; i1++)
+    for (int i = 0; i < 5; i++)
     {
         SpawnDot("Red basic", RandomSpawning(_theGame.playerSafetyStartBuffer),0);
     }
@@ -2253,22 +2253,22 @@ public dogDot SpawnDot(string kind, Vector3 where, float pointMod) //pointMod se
 	void SpawnDotHorzRow(string kind, float pointMod, float howMany, float y)
     {
         float a = _theGame.screenHalfX / ((howMany + 1) / 2);
-        float zLeft = a - _theGame.screenHalfX;
+        float rowX = a - _theGame.screenHalfX;
         for (int i = 0; i < howMany; i++)
         {
-            var rowSpawnPos = new Vector3(zLeft, y, 0); 
+            var rowSpawnPos = new Vector3(rowX, y, 0); 
             var playerDirTest = rowSpawnPos - _theGame.player.transform.position;
             var colliding = Physics2D.OverlapCircle(rowSpawnPos, .5f, 21); 
             // Slots too close to the player, by playerThreshold, or overlapping a collider are
             // skipped. The step still advances, so the spacing stays regular.
             if (playerDirTest.magnitude > _theGame.playerThreshold && !colliding)
             {
-                SpawnDot(kind, new Vector3(zLeft, y, 0), pointMod);
+                SpawnDot(kind, new Vector3(rowX, y, 0), pointMod);
             }
             // This touches theDot even when the slot was skipped, so it acts on the last dot
             // actually spawned.
             theDot.startSpd = 0;
-            zLeft += a;
+            rowX += a;
         }
     }
 
@@ -2279,11 +2279,11 @@ public dogDot SpawnDot(string kind, Vector3 where, float pointMod) //pointMod se
     void SpawnDotGrid(string kind, float pointMod, float columns, float rows)
     {
         float a = _theGame.screenHalfY / ((rows + 1) / 2);
-        float zUp = a - _theGame.screenHalfY;
+        float rowY = a - _theGame.screenHalfY;
         for(int i = 0; i < rows; i++)
         {
-            SpawnDotHorzRow(kind, pointMod, columns, zUp);
-            zUp += a;
+            SpawnDotHorzRow(kind, pointMod, columns, rowY);
+            rowY += a;
         }
     }
 

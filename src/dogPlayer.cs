@@ -312,50 +312,50 @@ public class dogPlayer : MonoBehaviour {
 	/// </summary>
 	public void ShakeDotsOff(){
 
-		foreach (dogDot _dot in stuckDots) {
+		foreach (dogDot dot in stuckDots) {
 
 			// Set Layer
-			_dot.gameObject.layer = 11;
+			dot.gameObject.layer = 11;
 
 			// Shift from whale child to current level child
-			_dot.transform.parent = _theGame.levelManager.currentLevel.transform;
+			dot.transform.parent = _theGame.levelManager.currentLevel.transform;
 
 			// Make dynamic
-			_dot.rigidBod2D.bodyType = RigidbodyType2D.Dynamic;
+			dot.rigidBod2D.bodyType = RigidbodyType2D.Dynamic;
 
-			// Set various _dot stuff
-			_dot.stuck = false;
+			// Set various dot stuff
+			dot.stuck = false;
 			// The transfer delay stops a dot from sticking straight back on after being thrown
 			// off.
-			_dot.transferDelayClock = _theGame.stickyDotContactDelay;
+			dot.transferDelayClock = _theGame.stickyDotContactDelay;
 			
 			// Throw Away
-			Vector3 workingVec = _dot.transform.position - transform.position;
+			Vector3 workingVec = dot.transform.position - transform.position;
 			// Dots with no start speed are given stuckThrowAway so every dot flies outward from
 			// the player's centre.
-			if (_dot.startSpd == 0){
-				_dot.startSpd = _theGame.stuckThrowAway;
+			if (dot.startSpd == 0){
+				dot.startSpd = _theGame.stuckThrowAway;
 			}
-			_dot.rigidBod2D.velocity = new Vector2(workingVec.x, workingVec.y).normalized * _dot.startSpd;
+			dot.rigidBod2D.velocity = new Vector2(workingVec.x, workingVec.y).normalized * dot.startSpd;
 
 
 
 			// Switch Colliders
-			_dot.TransferStuckCollider(false);
+			dot.TransferStuckCollider(false);
 			
 			// dot render back in
-			_dot.dotRender.localPosition = Vector3.forward * 0.2f;
+			dot.dotRender.localPosition = Vector3.forward * 0.2f;
 			
 			// Short Circuit for Dead Sticky Sliders
-			if (_dot.deadStickySlider){
-				_dot.startSpd = 0;
+			if (dot.deadStickySlider){
+				dot.startSpd = 0;
 			}
 			else{
-				_dot.rigidBod2D.mass = 1;
-				_dot.rigidBod2D.drag = 0;
+				dot.rigidBod2D.mass = 1;
+				dot.rigidBod2D.drag = 0;
 			}
-			if (_dot.seeker){
-				_dot.KnockOutDot();
+			if (dot.seeker){
+				dot.KnockOutDot();
 			}
 			
 		}

@@ -426,8 +426,8 @@ public class dogUIManager : MonoBehaviour {
                     // Above 2, the popup shows the buffer as a negative whole number. For example,
                     // a buffer of 3.7 shows "-3".
                     if (penaltyTextSpawnBuffer > 2f) { // if it's a silver penalty, do silver numbers
-                        int wait = (-(int)penaltyTextSpawnBuffer);
-                        go.GetChild(0).GetComponent<Text>().text = wait.ToString();
+                        int penalty = (-(int)penaltyTextSpawnBuffer);
+                        go.GetChild(0).GetComponent<Text>().text = penalty.ToString();
                     }
 
                     penaltyTextSpawnBuffer = 0f;
@@ -1138,12 +1138,12 @@ public class dogUIManager : MonoBehaviour {
         _statsTempString = string.Empty; // reset temp string, the stars themselves show the counts
         // A fresh 14-slot array each call; a bundle shown here must have at most 14 levels.
         statsPageStars = new int[14];
-        int _starIndexer = 0;
+        int starIndexer = 0;
         int tempStar = 0;
         for (int i = 0; i < levelBundler.numOfLevelsPerBundle[bundleNum]; i++) { // get level's scores
             tempStar = PlayerPrefs.GetInt(starScorePrefsString + levelNum.ToString());
-            statsPageStars[_starIndexer] = tempStar;
-            levelNum++; _starIndexer++;
+            statsPageStars[starIndexer] = tempStar;
+            levelNum++; starIndexer++;
         }
         _statsLevelStarsText.theText.text = _statsTempString;
 
@@ -1224,7 +1224,7 @@ public class dogUIManager : MonoBehaviour {
             // Opens the daily leaderboard limited to the daily time span, rather than the general
             // leaderboard screen.
             if (Social.localUser.authenticated)
-                GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI(dailyLeaderAndroid, GooglePlayGames.BasicApi.LeaderboardTimeSpan.Daily, (GooglePlayGames.BasicApi.UIStatus success) => {
+                GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI(dailyLeaderAndroid, GooglePlayGames.BasicApi.LeaderboardTimeSpan.Daily, (GooglePlayGames.BasicApi.UIStatus status) => {
                 });
             else {
                 Social.localUser.Authenticate((bool success) => {
