@@ -70,9 +70,9 @@ public class dogLevelBundle : MonoBehaviour {
 		numOfStarsToUnlockBundle[1] = (int)( numOfLevelsPerBundle[0] * 1.25f );
 		numOfStarsToUnlockBundle[2] = (int)( numOfLevelsPerBundle[1] * 1.4f ) 	+ numOfStarsToUnlockBundle[1];
 		numOfStarsToUnlockBundle[3] = (int)( numOfLevelsPerBundle[2] * 1.6f ) 	+ numOfStarsToUnlockBundle[2];
-		numOfStarsToUnlockBundle[4] = (int)( numOfLevelsPerBundle[3] * 2 ) 		+ numOfStarsToUnlockBundle[3];
+		numOfStarsToUnlockBundle[4] = numOfLevelsPerBundle[3] * 2 		+ numOfStarsToUnlockBundle[3];
 		numOfStarsToUnlockBundle[5] = (int)( numOfLevelsPerBundle[4] * 2.5f ) 	+ numOfStarsToUnlockBundle[4];
-		numOfStarsToUnlockBundle[6] = (int)( numOfLevelsPerBundle[5] * 3 ) 		+ numOfStarsToUnlockBundle[5];
+		numOfStarsToUnlockBundle[6] = numOfLevelsPerBundle[5] * 3 		+ numOfStarsToUnlockBundle[5];
 		lineRend.enabled = false;
 
 		// Fill level-per-bundle array

@@ -1582,7 +1582,7 @@ public class dogUIManager : MonoBehaviour {
 
     #region Controls Page
     private void ControlsPage() {
-        if ((currentSettingsPage == "Controls Page" || currentPage == "Start Controls Page")) {
+        if (currentSettingsPage == "Controls Page" || currentPage == "Start Controls Page") {
             if (currentPage == "Start Controls Page") {
                 inMain = false;
             }
