@@ -39,7 +39,7 @@ public class dogPaletteItem : MonoBehaviour {
 
 			_lineRend = transform.Find("PaletteItem_playerCircle").GetComponent<LineRenderer>();
 
-			dogLineEffects.MakeCircle(_lineRend, 180, 360f, 3f, 6.9999995f);
+			dogLineEffects.MakeCircle(_lineRend, 180, 360f, 3f, 7f);
 			_lineRend.transform.Translate(Vector3.back * 0.3f);
 			_lineRend.SetColors(
 				_theGame.colorManager.palette[10], 

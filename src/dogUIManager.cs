@@ -382,15 +382,14 @@ public class dogUIManager : MonoBehaviour {
     }
 
     void LateUpdate() {
-        // Unity's -1 keeps the screen awake and -2 returns to the system setting. After leaving
-        // the "off" page, the screen stays awake for another 20 seconds before normal sleep
-        // resumes.
+        // After leaving the "off" page, the screen stays awake for another 20 seconds before
+        // normal sleep resumes.
         if (currentPage == "off") {
-            Screen.sleepTimeout = -1;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
             _screenTimeOutTimer = 20f;
         }
         else if (_screenTimeOutTimer <= 0)
-            Screen.sleepTimeout = -2;
+            Screen.sleepTimeout = SleepTimeout.SystemSetting;
         else
             _screenTimeOutTimer -= Time.deltaTime;
         #region Colors
