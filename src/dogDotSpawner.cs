@@ -1,11 +1,11 @@
 using UnityEngine;
 
+/// <summary>
+/// Spawns one dot at this marker's position, applies the inspector settings, then removes
+/// itself.
+/// </summary>
 public class dogDotSpawner : MonoBehaviour {
 
-	/// <summary>
-	/// Spawns one dot at this marker's position, applies the inspector settings, then removes
-	/// itself.
-	/// </summary>
 	private dogLevels _level;
 
 	private dogDot _theDot;

@@ -780,8 +780,8 @@ public class dogTranslations : MonoBehaviour
 		tempDog.textTouch = "Касание";
 		tempDog.textSensitivity = "Чувствительность";
 		tempDog.textNewBestTime = "Новый рекорд!";
-		// This is a Cyrillic "с", not a Latin "c". Other languages also use a one-letter seconds
-		// suffix or a single-character unit.
+		// A one-letter seconds suffix; other languages also use a one-letter suffix or a
+		// single-character unit.
 		tempDog.textSeconds = "c";
 		tempDog.textMoreStarsNeeded = "нужны еще звезды,\nчтобы продолжить (00).";
 		tempDog.textFailure = "неудача";
